@@ -1,7 +1,6 @@
 using Wellazo.Collections;
 using Wellazo.Exams.DataAccess;
 using Wellazo.Exams.Dratetra.UserControls;
-using Wellazo.Linq;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Wellazo.Exams.Dratetra.Properties;
-using Wellazo.Exams.Dratetra.UI.Controls;
 using Wellazo.Exams.Dratetra.UI.Forms;
 using Wellazo.Windows.Forms;
 
@@ -172,12 +170,12 @@ namespace Wellazo.Exams.Dratetra
             lblSubject.Text = Settings.Default.Subject;
             // Copied to a list so each later Skip/Take reads the same fixed sequence.
             _questionEnumerable = quesitons.ToList();
-            // Normal mode starts with the first ten questions, because Count is still 0 here.
+            // Excise mode starts with the first ten questions, because Count is still 0 here.
             // Every other mode gets the whole set.
-            var x = (mode == ExamMode.Normal ? _questionEnumerable.Skip(Count).Take(10).ToList() : _questionEnumerable.ToList());
-            // Normal and Collected start with answers, marks and done flags cleared. Virtual keeps
+            var x = (mode == ExamMode.Excise ? _questionEnumerable.Skip(Count).Take(10).ToList() : _questionEnumerable.ToList());
+            // Excise and Collected start with answers, marks and done flags cleared. Virtual keeps
             // what the questions already hold.
-            if (mode == ExamMode.Normal || mode == ExamMode.Collected)
+            if (mode == ExamMode.Excise || mode == ExamMode.Collected)
             {
                 for (int i = 0; i < x.Count; i++)
                 {
@@ -397,7 +395,7 @@ namespace Wellazo.Exams.Dratetra
                     if (op.Equals(this._answer))
                     {
                         // A correct answer moves to the next question. On the last question of a
-                        // Normal or Collected batch, it asks to load the next ten instead.
+                        // Excise or Collected batch, it asks to load the next ten instead.
                         if (Current < Questions.Count - 1)
                         {
                             LoadPage(++Current);
@@ -405,7 +403,7 @@ namespace Wellazo.Exams.Dratetra
                         }
                         else
                         {
-                            if (ExamMode == ExamMode.Normal || ExamMode == ExamMode.Collected)
+                            if (ExamMode == ExamMode.Excise || ExamMode == ExamMode.Collected)
                             {
                                 ChangeFirstRadio(op);
                                 ClearAndLoad();
@@ -437,7 +435,7 @@ namespace Wellazo.Exams.Dratetra
         {
             get
             {
-                return (ExamMode == ExamMode.Normal || ExamMode == ExamMode.Collected
+                return (ExamMode == ExamMode.Excise || ExamMode == ExamMode.Collected
                     ? _questionEnumerable.Skip(Count).Take(10).Count() == 0
                     : true);
             }
@@ -511,7 +509,7 @@ namespace Wellazo.Exams.Dratetra
             // batch.
             if (Current == Questions.Count - 1)
             {
-                if (ExamMode == ExamMode.Normal || ExamMode == ExamMode.Collected)
+                if (ExamMode == ExamMode.Excise || ExamMode == ExamMode.Collected)
                 {
                     ClearAndLoad();
                 }

@@ -530,7 +530,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // totalColumn
             // 
-            this.totalColumn.DataPropertyName = "ThirdValue";
+            this.totalColumn.DataPropertyName = "SecordValue";
             this.totalColumn.FillWeight = 10F;
             this.totalColumn.HeaderText = "题量";
             this.totalColumn.Name = "totalColumn";
@@ -540,7 +540,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // practicedColumn
             // 
-            this.practicedColumn.DataPropertyName = "FourthValue";
+            this.practicedColumn.DataPropertyName = "ThirdValue";
             this.practicedColumn.FillWeight = 10F;
             this.practicedColumn.HeaderText = "已练";
             this.practicedColumn.Name = "practicedColumn";
@@ -550,7 +550,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // correctColumn
             // 
-            this.correctColumn.DataPropertyName = "FifthValue";
+            this.correctColumn.DataPropertyName = "FourthValue";
             this.correctColumn.FillWeight = 10F;
             this.correctColumn.HeaderText = "答对";
             this.correctColumn.Name = "correctColumn";
@@ -560,7 +560,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // accuracyColumn
             // 
-            this.accuracyColumn.DataPropertyName = "SixthValue";
+            this.accuracyColumn.DataPropertyName = "FifthValue";
             this.accuracyColumn.FillWeight = 10F;
             this.accuracyColumn.HeaderText = "正确率";
             this.accuracyColumn.Name = "accuracyColumn";
@@ -570,7 +570,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // masteryColumn
             // 
-            this.masteryColumn.DataPropertyName = "SeventhValue";
+            this.masteryColumn.DataPropertyName = "SixthValue";
             this.masteryColumn.FillWeight = 10F;
             this.masteryColumn.HeaderText = "掌握率";
             this.masteryColumn.Name = "masteryColumn";
@@ -578,7 +578,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // coverageColumn
             // 
-            this.coverageColumn.DataPropertyName = "SecordValue";
+            this.coverageColumn.DataPropertyName = "SeventhValue";
             this.coverageColumn.FillWeight = 10F;
             this.coverageColumn.HeaderText = "覆盖率";
             this.coverageColumn.Name = "coverageColumn";

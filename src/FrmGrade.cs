@@ -104,13 +104,21 @@ namespace Wellazo.Exams.Dratetra
 
         GroupDictionary<QuestionType, Question> Questions { get; set; }
 
+        /// <summary>
+        /// Grades one question, out of its own score outside General mode.
+        /// </summary>
+        public FrmGrade(Question question, ExamMode mode, Student student = null)
+            : this(new GroupDictionary<QuestionType, Question> { { question.QuestionType, question } }, student, question.Score, mode)
+        {
+        }
+
         public FrmGrade(GroupDictionary<QuestionType, Question> questions, Student student, int score = 100, ExamMode mode = ExamMode.General)
         {
             this.Student = student;
             if (mode == ExamMode.General)
             {
                 //取第一个题型的分数作为总分
-                this.TotalScore = (int)ExamLauncher.GetTypeScores()[questions.FirstOrDefault().Key];
+                this.TotalScore = (int)ExamLauncher.GetQuestionTypeScores()[questions.FirstOrDefault().Key];
             }
             else
             {
@@ -208,7 +216,7 @@ namespace Wellazo.Exams.Dratetra
                 {
                     foreach (var q in item.Value)
                     {
-                        var scorer = Singleton<ScoreFactory>.Instance.Create(q.QuestionType.ScoreType, q.QuestionType.WrapperType, StudentExamPath);
+                        var scorer = Singleton<ScoreFactory>.Instance().Create(q.QuestionType.ScoreType, q.QuestionType.WrapperType, StudentExamPath);
                         if (scorer == null)
                         {
                             // With no scorer, grading stops here. Nothing is saved, StudentScore
@@ -218,7 +226,7 @@ namespace Wellazo.Exams.Dratetra
 
                         string message;
                         // A question with Score 0 is graded against its type's score instead.
-                        var s = (int)scorer.Score(q.Answer, (q.Score == 0) ? (decimal)ExamLauncher.GetTypeScores()[q.QuestionType] : q.Score, out message);
+                        var s = (int)scorer.Score(q.Answer, (q.Score == 0) ? (decimal)ExamLauncher.GetQuestionTypeScores()[q.QuestionType] : q.Score, out message);
 
 
                         // A full score turns ErrorTimes negative with the same magnitude; anything
@@ -542,7 +550,7 @@ namespace Wellazo.Exams.Dratetra
             this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.dataGridView1.ColumnHeadersHeight = 0x23;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.题号, this.分数, this.得分, this.题型, this.答题, this.参考答案 });
+            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.题号, this.分数, this.得分, this.题型, this.参考答案, this.答题 });
 
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle2.BackColor = SystemColors.Window;

@@ -80,7 +80,7 @@ namespace Wellazo.Exams.Dratetra
                     // then locked again.
                     rtbCaption.ReadOnly = false;
                     // Clears the previous question before appending.
-                    rtbCaption.Rtf = null;
+                    rtbCaption.Rtf = "";
                     rtbCaption.AppendRtf(q.Title, _rtbHelper).AppendString("选项：", Color.Black, _rtbHelper); //题干
                     QuestionHelper.BuildChoiceItemRichTextBox(q, rtbCaption, _rtbHelper); //题选项
                     rtbCaption.ReadOnly = true;

@@ -2,13 +2,10 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Wellazo.Collections;
-using Wellazo.Enumerations;
-using Wellazo.Exams.Data;
 using Wellazo.Exams.DataAccess;
 using Wellazo.Exams.Dratetra.UI.Forms;
 using Wellazo.Windows.Forms;
 using Wellazo.Exams.Dratetra.UserControls;
-using Wellazo.Exams.Response;
 using System.IO;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -181,7 +178,7 @@ namespace Wellazo.Exams.Dratetra
 
         private void gradeMenuItem_Click(object sender, EventArgs e)
         {
-            var grade = new FrmGrade(CurrentQuestion, ExamMode.General);
+            var grade = new FrmGrade(CurrentQuestion, ExamMode.General, Student);
 
             FormHelper.ShowTopDialog(grade);
             if (grade.Result == FrmGradeResult.Exit)

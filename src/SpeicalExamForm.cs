@@ -11,11 +11,9 @@ using AppHost;
 using Wellazo;
 using Wellazo.Exams.DataAccess;
 using Wellazo.Exams.Dratetra.UserControls;
-using Wellazo.Data.Entity.Core;
 using Wellazo.Exams.Dratetra.UI.Forms;
 using Wellazo.Windows.Forms;
 using Virtual.OE;
-using Wuyou.Exams.Scores;
 using ZipArchives;
 
 
@@ -107,7 +105,7 @@ namespace Wellazo.Exams.Dratetra {
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void uc_QuestionChanged(object sender, QuestionEventArgs e) {
+        void uc_QuestionChanged(object sender, UserControls.QuestionEventArgs e) {
             // Uses the same labels as mnuCollect_Click.
             mnuCollect.Text = e.Question.Collected ? "已收藏" : "收藏";
             // The demo item is enabled only when the demo file exists on disk.
@@ -158,7 +156,7 @@ namespace Wellazo.Exams.Dratetra {
                     Score = (int)t.GradeScore,
                     SetNo = t.SetNo,
                     Times = t.ExtractionTimes,
-                    TotalScore = (int)ExamLauncher.TotalScore()[CurrentQuestionType]
+                    TotalScore = (int)ExamLauncher.GetQuestionTypeScores()[CurrentQuestionType]
                 });
                 UCGrid ucGrid1 = new UCGrid(eh, eh.Count()) { Dock = DockStyle.Fill };
 
@@ -183,7 +181,7 @@ namespace Wellazo.Exams.Dratetra {
                         No = ++i,
                         Margin = new Padding(10),
                         IconSize = IconSize.Large,
-                        DisplayMode = item.ExtractionTimes > 0?(item.ErrorTimes>0? DisplayMode.Error: DisplayMode.Normal):DisplayMode.Default,
+                        DisplayMode = item.ExtractionTimes > 0?(item.ErrorTimes>0? DisplayMode.Error: DisplayMode.Done):DisplayMode.NoDone,
                         Question = item
                     });
                 }

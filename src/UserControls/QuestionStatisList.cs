@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Wellazo.Exams.DataAccess;
 using Wellazo.Exams.Dratetra;
-using Wellazo.Update;
-using Wellazo.Utility;
 using Wellazo.Windows.Forms;
 
 namespace Wellazo.Exams.Dratetra.UserControls

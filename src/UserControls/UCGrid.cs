@@ -1,4 +1,3 @@
-using Exam.DataAccess;
 using Wellazo.Windows;
 using System;
 using System.Collections.Generic;

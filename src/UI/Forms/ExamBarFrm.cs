@@ -9,7 +9,6 @@ using Wellazo.Exams;
 using Wellazo.Exams.DataAccess;
 using Wellazo.Collections;
 using Wellazo.Exams.Dratetra.UI.Forms.Views;
-using Wellazo.Exams.Dratetra.UI.Controllers;
 using Virtual.OE;
 using Wellazo.Windows;
 
@@ -57,6 +56,14 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
                 this.btndealissues.Visible = value;
             }
         }
+        /// <summary>
+        /// The bar over one practised question, without a student.
+        /// </summary>
+        public ExamBarFrm(Form examform, PaperSolution solution, Question question)
+            : this(examform, solution, new GroupDictionary<QuestionType, Question> { { question.QuestionType, question } }, null, ExamMode.Excise)
+        {
+        }
+
         public ExamBarFrm(Form examform, PaperSolution solution, GroupDictionary<QuestionType, Question> questions, Student student, ExamMode mode = ExamMode.General, int setno = 0)
         {
             this.TimeSpan = new TimeSpan(0);
