@@ -1150,7 +1150,6 @@ namespace Wellazo.Exams.Dratetra
             // 
             // pnlRadio3
             // 
-            pnlRadio3.AutoSize = true;
             pnlRadio3.Controls.Add(rdoC);
             pnlRadio3.Dock = DockStyle.Left;
             pnlRadio3.Location = new Point(0, 0);

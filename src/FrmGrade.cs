@@ -139,10 +139,10 @@ namespace Wellazo.Exams.Dratetra
                 btnClose.Enabled = questions.Count > 1;
             }
 
-            // Showing and then hiding the form creates its window handle, so the grading thread
-            // can call Invoke before the form is ever visible.
-            Show();
-            this.Hide();
+            // Creates the window handle, so the grading thread can call Invoke before the form is
+            // ever visible. (Showing and hiding it instead leaves the later modal dialog disabled
+            // under Mono.)
+            CreateHandle();
             btnBack.Enabled = mode != ExamMode.Virtual;
             #region 填充数据
 
@@ -326,7 +326,7 @@ namespace Wellazo.Exams.Dratetra
                 // RTF.
                 richTextBoxChoice.Rtf = "";
                 QuestionHelper.BuildChoiceItemRichTextBox(question, richTextBoxChoice, richTextBoxTrueAnswer);
-                richTextBoxAnswer.Rtf = richTextBoxChoice.Rtf;
+                richTextBoxAnswer.Rtf = richTextBoxChoice.ReadRtf();
                 richControl.Rtf = question.Analyse;
             }
 

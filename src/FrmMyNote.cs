@@ -99,7 +99,7 @@ namespace Wellazo.Exams.Dratetra
         /// <param name="e"></param>
         private void cmdSave_Click(object sender, EventArgs e)
         {
-            question.Note.Content = rtbNote.Rtf;
+            question.Note.Content = rtbNote.ReadRtf();
             AppHost.ExamLauncher.DbContext.SaveChanges();
             tsbEdit.Enabled = true;
             rtbNote.ReadOnly = true;

@@ -104,7 +104,7 @@ namespace Wellazo.Exams.Dratetra
             ucMainContent.Dock = DockStyle.Fill;
             ucMainContent.Name = "ucMainContent";
             Controls.Add(ucMainContent);
-            ClientSize = new Size(900, 600);
+            ClientSize = new Size(1020, 640);
             StartPosition = FormStartPosition.CenterScreen;
             Name = "MainFrm";
             Text = Properties.Settings.Default.Subject;

@@ -28,12 +28,12 @@ namespace Wellazo.Exams.Dratetra
             }
             InitializeComponent();
             // The TextChanged handler is already wired, so this load can itself count as an edit.
-            this.richTextBox.Rtf = Note.Content;
+            this.richTextBox.Rtf = Note.Content ?? "";
         }
 
         private void richTextBox_TextChanged(object sender, EventArgs e)
         {
-            this.Note.Content = this.richTextBox.Rtf;
+            this.Note.Content = this.richTextBox.ReadRtf();
             // Rises once per TextChanged, so typing adds one per keystroke.
             this.Note.Times++;
             this.IsModified = true;

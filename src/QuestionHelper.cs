@@ -34,7 +34,7 @@ namespace Wellazo.Exams.Dratetra
         {
             foreach (var item in ChoiceItem.ParseFrom(question.SourceAttach).Items)
             {
-                target.AppendString(IntAnswerToChar(item.Id) + "．", Color.Black, helper).AppendRtf(item.Content, helper);
+                target.AppendString("\n" + IntAnswerToChar(item.Id) + "．", Color.Black, helper).AppendRtf(item.Content, helper);
             }
         }
 

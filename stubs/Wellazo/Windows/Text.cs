@@ -1,5 +1,6 @@
 // Stand-in for the maker's Wellazo.Windows.Text library (not available here): appending RTF and
-// coloured text at the end of a RichTextBox, through a scratch box.
+// coloured text at the end of a RichTextBox. The scratch box that callers hand in is not needed
+// by this version (Mono's RichTextBox takes RTF at the selection directly).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,23 +10,16 @@ namespace Wellazo.Windows.Text
     {
         public static RichTextBox AppendRtf(this RichTextBox target, string rtf, RichTextBox helper)
         {
-            helper.Rtf = rtf;
-            return AppendFrom(target, helper);
+            target.Select(target.TextLength, 0);
+            target.SelectedRtf = rtf;
+            return target;
         }
 
         public static RichTextBox AppendString(this RichTextBox target, string text, Color color, RichTextBox helper)
         {
-            helper.Text = text;
-            helper.SelectAll();
-            helper.SelectionColor = color;
-            return AppendFrom(target, helper);
-        }
-
-        private static RichTextBox AppendFrom(RichTextBox target, RichTextBox helper)
-        {
-            helper.SelectAll();
             target.Select(target.TextLength, 0);
-            target.SelectedRtf = helper.SelectedRtf;
+            target.SelectionColor = color;
+            target.SelectedText = text;
             return target;
         }
     }
