@@ -105,9 +105,14 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A field's or, failing that, a property's value, private ones included.
+        /// </summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var field = owner.GetType().GetField(name, flags);
+            return (T)(field != null ? field.GetValue(owner) : owner.GetType().GetProperty(name, flags).GetValue(owner));
         }
 
         public static object Call(object owner, string name, params object[] args)
