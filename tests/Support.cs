@@ -64,6 +64,13 @@ namespace Tests
             {
                 handlers.Clear();
             }
+            invoker.Invoke(new Action(() =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Dispose();
+                }
+            }));
             if (error != null)
             {
                 throw new TargetInvocationException(error.Message, error);
@@ -113,6 +120,28 @@ namespace Tests
             var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
             var field = owner.GetType().GetField(name, flags);
             return (T)(field != null ? field.GetValue(owner) : owner.GetType().GetProperty(name, flags).GetValue(owner));
+        }
+
+        /// <summary>
+        /// Runs the lambda that the owner's method hands on (to StartAction), with its captured
+        /// values.
+        /// </summary>
+        public static void Behind(object owner, string method, string captured, object value)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            foreach (var type in owner.GetType().GetNestedTypes(BindingFlags.NonPublic))
+            {
+                var lambda = type.GetMethods(flags).FirstOrDefault(m => m.Name.StartsWith("<" + method + ">"));
+                if (lambda != null)
+                {
+                    var closure = Activator.CreateInstance(type);
+                    type.GetFields().Single(f => f.Name.EndsWith("__this")).SetValue(closure, owner);
+                    type.GetField(captured).SetValue(closure, value);
+                    lambda.Invoke(closure, null);
+                    return;
+                }
+            }
+            throw new MissingMethodException(method);
         }
 
         public static object Call(object owner, string name, params object[] args)
