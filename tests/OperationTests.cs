@@ -16,14 +16,6 @@ namespace Tests
     {
         private static readonly string Folder = ZipExtractor.GetStudentFolder(null);
 
-        /// <summary>
-        /// Exits the grade form once its grading thread is done.
-        /// </summary>
-        private static void ExitWhenGraded()
-        {
-            Ui.When<FrmGrade>(grade => Ui.Call(grade, "Exit", null, EventArgs.Empty), grade => !Ui.Field<Label>(grade, "label7").Visible);
-        }
-
         private static DataGridView Grid(Control form)
         {
             return Ui.Controls(form).OfType<DataGridView>().Single();
@@ -46,7 +38,7 @@ namespace Tests
                         Assert.Equal("numbers", File.ReadAllText(Path.Combine(Folder, "data.txt")));
                         Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is Wellazo.Exams.Dratetra.UI.Forms.ExamBarFrm);
                         File.WriteAllText(Path.Combine(Folder, "data.txt"), content);
-                        ExitWhenGraded();
+                        Ui.ExitWhenGraded();
                         Ui.Call(form, "mnuSubmit_Click", null, EventArgs.Empty);
                         Assert.Equal(EnumExamStatus.BeforeExam, form.ExamStatus);
                     }

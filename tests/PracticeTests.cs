@@ -11,12 +11,6 @@ namespace Tests
     [Trait("Needs", "Database")]
     public class PracticeTests
     {
-        private static void Pick(ChoiceFrm form, int bit)
-        {
-            var options = Ui.Field<RadioButton[]>(form, "options");
-            options[bit == 1 ? 0 : bit == 2 ? 1 : bit == 4 ? 2 : 3].PerformClick();
-        }
-
         private static TreeNode<Knowledge> Node(Bank bank, Knowledge point)
         {
             var tree = Knowledge.KnowledgeTree(bank.Context, bank.Paper).Single(t => t.Key == bank.Basics).Value;
@@ -43,9 +37,9 @@ namespace Tests
                     Assert.Equal(3, Count(form, "notDo"));
                     Ui.When<ChoiceFrm>(choice =>
                     {
-                        Pick(choice, 1);
+                        Ui.Pick(choice, 1);
                         Assert.Equal(1, choice.Current);
-                        Pick(choice, 8);
+                        Ui.Pick(choice, 8);
                         Assert.True(Ui.Field<Panel>(choice, "pnlAnalyze").Visible);
                         choice.Close();
                     });
@@ -75,11 +69,11 @@ namespace Tests
                 {
                     var choice = new ChoiceFrm(new[] { question }, ExamMode.Excise);
                     choice.Show();
-                    Pick(choice, 1);
+                    Ui.Pick(choice, 1);
                     Assert.Equal(new[] { 1, 1, 1 }, new[] { question.ErrorTimes, bank.History.ErrorCount, bank.History.ExcisedCount });
-                    Pick(choice, 2);
+                    Ui.Pick(choice, 2);
                     Assert.Equal(new[] { -1, 0 }, new[] { question.ErrorTimes, bank.History.ErrorCount });
-                    Pick(choice, 4);
+                    Ui.Pick(choice, 4);
                     Assert.Equal(new[] { 2, 1, 1, 3 }, new[] { question.ErrorTimes, bank.History.ErrorCount, bank.History.ExcisedCount, question.ExtractionTimes });
                     choice.Close();
                 });
@@ -100,7 +94,7 @@ namespace Tests
                     Assert.False(Ui.Field<bool>(choice, "IsComlete"));
                     choice.Current = 9;
                     Ui.AnswerMessageBox("Yes");
-                    Pick(choice, 1);
+                    Ui.Pick(choice, 1);
                     Assert.Equal(new[] { 11, 12 }, choice.Questions.Select(q => q.SourceNo));
                     Assert.Equal(0, choice.Current);
                     Assert.True(Ui.Field<bool>(choice, "IsComlete"));

@@ -100,6 +100,36 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Picks the option with the given answer bit (1, 2, 4 or 8) in the answering window.
+        /// </summary>
+        public static void Pick(Wellazo.Exams.Dratetra.ChoiceFrm form, int bit)
+        {
+            Field<RadioButton[]>(form, "options")[bit == 1 ? 0 : bit == 2 ? 1 : bit == 4 ? 2 : 3].PerformClick();
+        }
+
+        /// <summary>
+        /// Lets the message loop run until the condition holds, for at most ten seconds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Exits the grade form once its grading thread is done.
+        /// </summary>
+        public static void ExitWhenGraded()
+        {
+            When<Wellazo.Exams.Dratetra.FrmGrade>(grade => Call(grade, "Exit", null, EventArgs.Empty), grade => !Field<Label>(grade, "label7").Visible);
+        }
+
         public static IEnumerable<Control> Controls(Control parent)
         {
             foreach (Control child in parent.Controls)

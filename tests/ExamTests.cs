@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Wellazo.Collections;
+using Wellazo.Exams;
+using Wellazo.Exams.DataAccess;
+using Wellazo.Exams.Dratetra;
+using Wellazo.Exams.Dratetra.UI.Forms;
+using Wellazo.Exams.Dratetra.UserControls;
+using Xunit;
+using ZipArchives;
+
+namespace Tests
+{
+    public class ExamTests
+    {
+        private static void EnterChoices(GeneralExamForm exam, QuestionType choice)
+        {
+            var operation = Ui.Field<UCOperation>(exam, "ucOperation1");
+            operation.SetQuestionType(choice);
+            Ui.Controls(operation).OfType<Button>().Single(b => b.Text == "进入答题").PerformClick();
+        }
+
+        [Fact, Trait("Needs", "Database")]
+        public void TheWholePaperIsGradedAndKeptInTheHistory()
+        {
+            using (var bank = new Bank())
+            {
+                bank.OperationQuestion(1, 1);
+                bank.ChoiceQuestion(bank.History, 1, 2, 1);
+                bank.ChoiceQuestion(bank.History, 2, 3, 1);
+                bank.ChoiceQuestion(bank.History, 2, 4, 2);
+                var student = new Student { Passport = "2026001", Name = "张三" };
+                var folder = ZipExtractor.GetStudentFolder(student);
+                Ui.Run(() =>
+                {
+                    var exam = new GeneralExamForm(bank.Paper, MainFrm.SetQuestions(bank.Context, bank.Paper, 1), student, ExamMode.General, 1);
+                    exam.Show();
+                    Assert.Equal(new[] { bank.Operation, bank.Choice }, exam.Questions.Keys);
+                    File.WriteAllText(Path.Combine(folder, "data.txt"), "numbers total");
+                    Ui.When<ChoiceFrm>(choice =>
+                    {
+                        Assert.Equal(2, choice.Questions.Count);
+                        Ui.Pick(choice, 1);
+                        Ui.Pick(choice, 4);
+                        choice.Close();
+                    });
+                    EnterChoices(exam, bank.Choice);
+                    Ui.AnswerMessageBox("Yes");
+                    Ui.ExitWhenGraded();
+                    Ui.Call(Application.OpenForms.OfType<ExamBarFrm>().Single(), "btnSure_Click", null, EventArgs.Empty);
+                    Assert.True(exam.IsDisposed);
+                });
+                var history = bank.Context.ExamHistory.Single();
+                Assert.Equal(new object[] { false, 1, 40, 44 }, new object[] { history.VirtualExam, history.SetNo, history.TotalScore, history.LastScore });
+            }
+        }
+
+        [Fact, Trait("Needs", "Database")]
+        public void TheMockExamSubmitsAtZeroAndWelcomesTheNextCandidate()
+        {
+            using (var bank = new Bank())
+            {
+                bank.OperationQuestion(1, 1);
+                bank.ChoiceQuestion(bank.History, 1, 2, 1);
+                Ui.Run(() =>
+                {
+                    var login = new FrmLogin(bank.Paper);
+                    login.Show();
+                    Ui.Field<TextBox>(login, "txtPassport").Text = "2026002";
+                    Ui.Field<TextBox>(login, "txtName").Text = "李四";
+                    Ui.Field<Button>(login, "btnLogin").PerformClick();
+                    var exam = Application.OpenForms.OfType<GeneralExamForm>().Single();
+                    Assert.True(login.IsDisposed);
+                    Assert.Equal(new object[] { ExamMode.Virtual, "2026002", "李四" }, new object[] { exam.ExamMode, exam.Student.Passport, exam.Student.Name });
+                    Assert.False(Ui.Field<MenuStrip>(exam, "menuStrip1").Visible);
+                    var bar = Application.OpenForms.OfType<ExamBarFrm>().Single();
+                    Assert.True(bar.ShowProcess);
+                    Assert.Equal(TimeSpan.FromSeconds(600), bar.TimeSpan);
+                    Ui.When<ChoiceFrm>(choice => { Ui.Pick(choice, 1); choice.Close(); });
+                    EnterChoices(exam, bank.Choice);
+                    Assert.False(Ui.Controls(exam).OfType<Button>().Single(b => b.Text == "进入答题").Enabled);
+                    File.WriteAllText(Path.Combine(ZipExtractor.GetStudentFolder(exam.Student), "data.txt"), "numbers");
+                    Ui.When<FrmProcess>(process => Ui.Field<Button>(process, "btnCommit").PerformClick());
+                    Ui.AnswerMessageBox("Yes");
+                    Ui.ExitWhenGraded();
+                    bar.TimeSpan = TimeSpan.FromSeconds(1);
+                    Ui.WaitFor(() => exam.IsDisposed);
+                    Assert.True(Application.OpenForms.OfType<FrmLogin>().Single().Visible);
+                });
+                var history = bank.Context.ExamHistory.Single();
+                Assert.Equal(new object[] { true, 600, 1, 100, 14 }, new object[] { history.VirtualExam, history.ExamTimes, history.SetNo, history.TotalScore, history.LastScore });
+            }
+        }
+
+        [Fact]
+        public void TheProgressListsAnsweredQuestionsAndCommitsOnlyOnCommit()
+        {
+            var operation = new QuestionType { Name = "操作题", IsOperationType = true };
+            var choice = new QuestionType { Name = "选择题" };
+            var paper = new GroupDictionary<QuestionType, Question>
+            {
+                { operation, new Question { QuestionNo = 1, QuestionType = operation } },
+                { choice, new Question { QuestionNo = 1, QuestionType = choice, StudentAnswer = "2" } },
+                { choice, new Question { QuestionNo = 2, QuestionType = choice } }
+            };
+            Ui.Run(() =>
+            {
+                foreach (var button in new[] { "btnBack", "btnCommit" })
+                {
+                    var process = new FrmProcess(paper, true);
+                    process.Show();
+                    var rows = Ui.Field<DataGridView>(process, "gdProcess").Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
+                    Assert.Equal(new[] { new object[] { "操作题", "", "1" }, new object[] { "选择题", "1", "2" } }, rows);
+                    Ui.Field<Button>(process, button).PerformClick();
+                    Assert.Equal(button == "btnCommit", process.Commit);
+                }
+                var view = new FrmProcess(paper, false);
+                view.Show();
+                Assert.False(Ui.Field<Button>(view, "btnCommit").Visible);
+            });
+        }
+
+        [Fact]
+        public void CheckFileListsTheFilesStillHeldOpen()
+        {
+            var operation = new QuestionType { Name = "操作题", IsOperationType = true };
+            var student = new Student { Passport = "check-" + Guid.NewGuid().ToString("N") };
+            var folder = ZipExtractor.GetStudentFolder(student);
+            Ui.Run(() =>
+            {
+                var bar = new ExamBarFrm(new Form(), new PaperSolution { Name = "卷" }, new GroupDictionary<QuestionType, Question> { { operation, new Question() } }, student);
+                File.WriteAllText(Path.Combine(folder, "free.txt"), "");
+                using (var open = new FileStream(Path.Combine(folder, "open.txt"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                using (var backup = new FileStream(Path.Combine(folder, "work" + EntityConfig.Backup + ".zip"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Assert.Equal(new[] { "open.txt" }, bar.CheckFile(folder).Keys.Select(Path.GetFileName));
+                }
+                Assert.Empty(bar.CheckFile(folder));
+            });
+            Directory.Delete(folder, true);
+        }
+    }
+}
