@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using AppHost;
 using Wellazo.DesignPatterns;
 using Wellazo.Exams.Dratetra;
@@ -83,10 +84,14 @@ namespace Tests
         [Fact]
         public void TheWebServerServesFilesOverLoopback()
         {
-            new HttpServer("http://*:", Settings.Default.VirWebServerPort);
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            new HttpServer("http://*:", port);
             using (var client = new HttpClient())
             {
-                var address = "http://localhost:" + Settings.Default.VirWebServerPort + "/";
+                var address = "http://localhost:" + port + "/";
                 Assert.StartsWith("-- The question bank's tables", client.GetStringAsync(address + "Schema.sql").Result);
                 Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(address + "missing.txt").Result.StatusCode);
             }
