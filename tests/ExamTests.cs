@@ -49,9 +49,20 @@ namespace Tests
                     });
                     EnterChoices(exam, bank.Choice);
                     Ui.AnswerMessageBox("Yes");
-                    Ui.ExitWhenGraded();
+                    string[] wrongRow = null;
+                    string detail = null;
+                    Ui.When<FrmGrade>(grade =>
+                    {
+                        var grid = Ui.Field<DataGridView>(grade, "dataGridView1");
+                        wrongRow = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText + ":" + grid.Rows[2].Cells[c.Index].Value).ToArray();
+                        grid.CurrentCell = grid.Rows[2].Cells[0];
+                        detail = Ui.Field<RichTextBox>(grade, "richTextBoxAnswer").Text;
+                        Ui.Call(grade, "Exit", null, EventArgs.Empty);
+                    }, grade => !Ui.Field<Label>(grade, "label7").Visible);
                     Ui.Call(Application.OpenForms.OfType<ExamBarFrm>().Single(), "btnSure_Click", null, EventArgs.Empty);
                     Assert.True(exam.IsDisposed);
+                    Assert.Equal(new[] { "题号:2", "分数:4", "得分:0", "题型:单项选择题", "参考答案:B", "答题:C" }, wrongRow);
+                    Assert.Contains("B．option 2", detail);
                 });
                 var history = bank.Context.ExamHistory.Single();
                 Assert.Equal(new object[] { false, 1, 40, 44 }, new object[] { history.VirtualExam, history.SetNo, history.TotalScore, history.LastScore });
