@@ -48,6 +48,18 @@ namespace Tests
                         choice.Close();
                     });
                     EnterChoices(exam, bank.Choice);
+                    exam.Show();
+                    var operation = Ui.Field<UCOperation>(exam, "ucOperation1");
+                    operation.SetQuestionType(bank.Operation);
+                    object menuGrade = null;
+                    Ui.When<FrmGrade>(grade =>
+                    {
+                        menuGrade = Ui.Field<DataGridView>(grade, "dataGridView1").Rows[0].Cells[2].Value;
+                        Ui.Call(grade, "Back", null, EventArgs.Empty);
+                    }, grade => !Ui.Field<Label>(grade, "label7").Visible);
+                    Ui.Call(exam, "gradeMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal(40, menuGrade);
+                    Assert.False(exam.IsDisposed);
                     Ui.AnswerMessageBox("Yes");
                     string[] wrongRow = null;
                     string detail = null;
