@@ -16,13 +16,6 @@ namespace Tests
 {
     public class ExamTests
     {
-        private static void EnterChoices(GeneralExamForm exam, QuestionType choice)
-        {
-            var operation = Ui.Field<UCOperation>(exam, "ucOperation1");
-            operation.SetQuestionType(choice);
-            Ui.Controls(operation).OfType<Button>().Single(b => b.Text == "进入答题").PerformClick();
-        }
-
         [Fact, Trait("Needs", "Database")]
         public void TheWholePaperIsGradedAndKeptInTheHistory()
         {
@@ -47,7 +40,7 @@ namespace Tests
                         Ui.Pick(choice, 4);
                         choice.Close();
                     });
-                    EnterChoices(exam, bank.Choice);
+                    Ui.EnterChoices(exam, bank.Choice);
                     exam.Show();
                     var operation = Ui.Field<UCOperation>(exam, "ucOperation1");
                     operation.SetQuestionType(bank.Operation);
@@ -103,7 +96,7 @@ namespace Tests
                     Assert.True(bar.ShowProcess);
                     Assert.Equal(TimeSpan.FromSeconds(600), bar.TimeSpan);
                     Ui.When<ChoiceFrm>(choice => { Ui.Pick(choice, 1); choice.Close(); });
-                    EnterChoices(exam, bank.Choice);
+                    Ui.EnterChoices(exam, bank.Choice);
                     Assert.False(Ui.Controls(exam).OfType<Button>().Single(b => b.Text == "进入答题").Enabled);
                     File.WriteAllText(Path.Combine(ZipExtractor.GetStudentFolder(exam.Student), "data.txt"), "numbers");
                     Ui.When<FrmProcess>(process => Ui.Field<Button>(process, "btnCommit").PerformClick());

@@ -73,14 +73,12 @@ namespace Tests
                     var tiles = Ui.Controls(form).OfType<UCQuestionNo>().Where(t => t.Question != null && t.Parent is FlowLayoutPanel && t.Parent.Name == "flp").ToList();
                     Assert.Equal(new[] { untried, right, wrong }, tiles.Select(t => t.Question));
                     Assert.Equal(new[] { DisplayMode.NoDone, DisplayMode.Done, DisplayMode.Error }, tiles.Select(t => t.DisplayMode).ToArray());
-                    var operation = Ui.Field<UCOperation>(form, "ucOperation1");
-                    operation.SetQuestionType(bank.Choice);
                     ChoiceFrm opened = null;
                     Ui.When<ChoiceFrm>(c => { opened = c; c.Close(); });
-                    Ui.Controls(operation).OfType<Button>().Single(b => b.Text == "进入答题").PerformClick();
+                    Ui.EnterChoices(form, bank.Choice);
                     Assert.Equal(ExamMode.Collected, opened.ExamMode);
                     Assert.Equal(new[] { choice }, opened.Questions);
-                    operation.SetQuestionType(bank.Operation);
+                    Ui.Field<UCOperation>(form, "ucOperation1").SetQuestionType(bank.Operation);
                     Ui.Call(form, "Btn_Click", Ui.Controls(form).OfType<UCQuestionNo>().Single(t => t.Question == wrong), EventArgs.Empty);
                     Assert.Equal(wrong, form.CurrentQuestion);
                     Assert.Equal(EnumExamStatus.Examing, form.ExamStatus);

@@ -109,6 +109,16 @@ namespace Tests
         }
 
         /// <summary>
+        /// Chooses the choice type in an exam form's answering area and presses its enter button.
+        /// </summary>
+        public static void EnterChoices(Form exam, Wellazo.Exams.DataAccess.QuestionType choice)
+        {
+            var operation = Field<Wellazo.Exams.Dratetra.UserControls.UCOperation>(exam, "ucOperation1");
+            operation.SetQuestionType(choice);
+            Controls(operation).OfType<Button>().Single(b => b.Text == "进入答题").PerformClick();
+        }
+
+        /// <summary>
         /// Lets the message loop run until the condition holds, for at most ten seconds.
         /// </summary>
         public static void WaitFor(Func<bool> condition)
