@@ -44,7 +44,7 @@ namespace Wellazo.Exams.Dratetra
 
         /// <summary>
         /// The questions of one set, grouped by type in the paper's order and numbered within each
-        /// type, with the choice answers of an earlier sitting cleared.
+        /// type, with the choice answers and the done and marked flags of an earlier sitting cleared.
         /// </summary>
         internal static GroupDictionary<QuestionType, Question> SetQuestions(ExamDbContext context, PaperSolution paper, int setNo)
         {
@@ -57,6 +57,7 @@ namespace Wellazo.Exams.Dratetra
                 {
                     question.QuestionNo = ++no;
                     question.StudentAnswer = null;
+                    question.IsMarked = question.IsDone = false;
                     questions.Add(type, question);
                 }
             }

@@ -104,7 +104,21 @@ namespace Tests
                     Ui.ExitWhenGraded();
                     bar.TimeSpan = TimeSpan.FromSeconds(1);
                     Ui.WaitFor(() => exam.IsDisposed);
-                    Assert.True(Application.OpenForms.OfType<FrmLogin>().Single().Visible);
+                    var login2 = Application.OpenForms.OfType<FrmLogin>().Single();
+                    Assert.True(login2.Visible);
+                    // The next candidate sits the same set and starts with no choice answered (the operation
+                    // question counts as done once the exam form shows it).
+                    Ui.Field<TextBox>(login2, "txtPassport").Text = "2026003";
+                    Ui.Field<TextBox>(login2, "txtName").Text = "王五";
+                    Ui.Field<Button>(login2, "btnLogin").PerformClick();
+                    object answered = null;
+                    Ui.When<FrmProcess>(process =>
+                    {
+                        answered = Ui.Field<DataGridView>(process, "gdProcess").Rows[1].Cells[1].Value;
+                        Ui.Field<Button>(process, "btnBack").PerformClick();
+                    });
+                    Ui.Field<Button>(Application.OpenForms.OfType<ExamBarFrm>().Single(), "btndealissues").PerformClick();
+                    Assert.Equal("", answered);
                 });
                 var history = bank.Context.ExamHistory.Single();
                 Assert.Equal(new object[] { true, 600, 1, 100, 14 }, new object[] { history.VirtualExam, history.ExamTimes, history.SetNo, history.TotalScore, history.LastScore });

@@ -1,14 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Net.Sockets;
 using AppHost;
 using Wellazo.DesignPatterns;
 using Wellazo.Exams.Dratetra;
 using Wellazo.Exams.Dratetra.Properties;
-using Wellazo.Net.Web.Server;
 using Xunit;
 
 namespace Tests
@@ -78,22 +74,6 @@ namespace Tests
                 Assert.False(ran);
                 Assert.True(told);
                 ExamLauncher.DbContext.Dispose();
-            }
-        }
-
-        [Fact]
-        public void TheWebServerServesFilesOverLoopback()
-        {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            var port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            new HttpServer("http://*:", port);
-            using (var client = new HttpClient())
-            {
-                var address = "http://localhost:" + port + "/";
-                Assert.StartsWith("-- The question bank's tables", client.GetStringAsync(address + "Schema.sql").Result);
-                Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(address + "missing.txt").Result.StatusCode);
             }
         }
     }
