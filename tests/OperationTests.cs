@@ -129,6 +129,9 @@ namespace Tests
             Assert.Equal(new[] { "data.txt" }, ZipExtractor.ExtractArchive(Bank.Zip("data.txt", "numbers"), folder));
             Assert.Equal("numbers", File.ReadAllText(Path.Combine(folder, "data.txt")));
             Assert.Empty(ZipExtractor.ExtractArchive(null, folder));
+            // A file that cannot be written is not reported as extracted.
+            Directory.CreateDirectory(Path.Combine(folder, "taken", "data.txt"));
+            Assert.Empty(ZipExtractor.ExtractArchive(Bank.Zip("data.txt", "numbers"), Path.Combine(folder, "taken")));
             Directory.Delete(folder, true);
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using AppHost;
@@ -40,6 +41,46 @@ namespace Tests
                 Assert.Equal(40f, ExamLauncher.GetQuestionTypeScores().Single().Value);
                 Assert.Equal(new[] { 1, 2 }, ExamLauncher.GetCountBySolutionType().Values.OrderBy(v => v));
                 Assert.Equal(1, ExamLauncher.MaxScore);
+                ExamLauncher.DbContext.Dispose();
+            }
+        }
+
+        [Fact, Trait("Needs", "Database")]
+        public void ABankWithoutAPaperOrThatCannotBeReadEndsTheStartWithTheTip()
+        {
+            foreach (var unreadable in new[] { false, true })
+            {
+                using (var bank = new Bank("TEST", DatabaseFile))
+                {
+                    bank.Context.Database.ExecuteSqlCommand("DELETE FROM SolutionQuestionType; DELETE FROM PaperSolution");
+                    bank.Context.Dispose();
+                    if (unreadable)
+                    {
+                        SQLiteConnection.ClearAllPools();
+                        File.WriteAllText(DatabaseFile, "no question bank");
+                    }
+                    bool loaded = true, told = false;
+                    Ui.When<System.Windows.Forms.Form>(f => { told = true; f.Close(); }, f => f.GetType().Name == "MessageBoxForm");
+                    Ui.Run(() => loaded = ExamLauncher.LoadExamData());
+                    Assert.False(loaded);
+                    Assert.True(told);
+                    ExamLauncher.DbContext.Dispose();
+                }
+            }
+        }
+
+        [Fact, Trait("Needs", "Database")]
+        public void APaperWithoutOperationTypesStillLoadsTheKnowledge()
+        {
+            using (var bank = new Bank("TEST", DatabaseFile))
+            {
+                bank.Operation.IsOperationType = false;
+                bank.Context.SaveChanges();
+                bank.Context.Dispose();
+                ExamLauncher.KnowledgeLoaded.Reset();
+                Ui.Run(() => Assert.True(ExamLauncher.LoadExamData()));
+                Assert.True(ExamLauncher.KnowledgeLoaded.WaitOne(10000));
+                Assert.Equal(0, ExamLauncher.MaxScore);
                 ExamLauncher.DbContext.Dispose();
             }
         }

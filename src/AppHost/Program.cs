@@ -124,15 +124,16 @@ namespace AppHost
             {
                 _paperSolution =
 
-                      DbContext.Solutions.Include(p => p.SolutionQuestiontypes.Select(qt => qt.QuestionType)).Include(p => p.SolutionQuestiontypes.Select(qt => qt.Subject)).FirstOrDefault();
+                      DbContext.Solutions.Include(p => p.SolutionQuestiontypes.Select(qt => qt.QuestionType)).Include(p => p.SolutionQuestiontypes.Select(qt => qt.Subject)).First();
 
-                // GlobalVar's subject and product must be set here. The subject checks and
-                // SetActivationStatus below read them.
+                // A bank without a paper throws above, like a bank that cannot be read, and ends
+                // the start with the connection tip. GlobalVar's subject and product must be set
+                // here. The subject checks and SetActivationStatus below read them.
                 Singleton<GlobalVar>.Instance().SubjectId = _paperSolution.SubjectCode;
 
                 Singleton<GlobalVar>.Instance().ProductId = _paperSolution.ProductId;
             }
-            catch (Wellazo.Exception)
+            catch (Exception)
             {
                 MessageBox.Show(Resource.ConnectDatabase, Resource.Tip, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -175,8 +176,8 @@ namespace AppHost
                 _countBySolutionType = DbContext.Set<SolutionQuestionType>().ToDictionary(a => a, a => a.TotalCount);
                 _questionTypeScores = _paperSolution.SolutionQuestiontypes.Where(a => a.QuestionType.IsOperationType == true).ToDictionary(a => a.QuestionType, a => a.Score);
                 // MaxScore is the largest TotalCount among operation-type question types. For
-                // example, counts 5 and 8 give 8.
-                MaxScore = _countBySolutionType.Where(v => v.Key.QuestionType.IsOperationType == true).Select(v => v.Value).Max();
+                // example, counts 5 and 8 give 8, and no operation type gives 0.
+                MaxScore = _countBySolutionType.Where(v => v.Key.QuestionType.IsOperationType == true).Select(v => v.Value).DefaultIfEmpty().Max();
 
                 // Callers wait on this before reading knowledgeTree, the counts, the scores or
                 // MaxScore.

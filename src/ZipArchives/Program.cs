@@ -12,7 +12,10 @@ namespace ZipArchives
         public static string[] ExtractArchive(byte[] data, string path)
         {
             IDictionary<string, FileAttributes> emptyDirAttributes = new Dictionary<string, FileAttributes>();
-            ICSharpCode.SharpZipLib.Zip.FastZip fastZip = new ICSharpCode.SharpZipLib.Zip.FastZip()
+            // The files that were written. With these events a failed file stops the extraction
+            // without an error, so only these are returned.
+            IList<string> extracted = new List<string>();
+            ICSharpCode.SharpZipLib.Zip.FastZip fastZip = new ICSharpCode.SharpZipLib.Zip.FastZip(new FastZipEvents { CompletedFile = (sender, e) => extracted.Add(e.Name) })
             {
                 RestoreAttributesOnExtract = true,
                 CreateEmptyDirectories = true,
@@ -68,12 +71,18 @@ namespace ZipArchives
                 catch
                 {
                 }
+                string root = new DirectoryInfo(path).FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 foreach (KeyValuePair<string, FileAttributes> attrItem in emptyDirAttributes)
                 {
                     var dir = new DirectoryInfo(Path.Combine(path, attrItem.Key));
-                    dir.Attributes = attrItem.Value;
+                    // Only folders that were made inside the extraction folder: a name that climbs
+                    // out of it or is rooted is skipped.
+                    if (dir.Exists && dir.FullName.StartsWith(root))
+                    {
+                        dir.Attributes = attrItem.Value;
+                    }
                 }
-                return files.ToArray();
+                return files.Where(extracted.Contains).ToArray();
             }
         }
 
