@@ -61,8 +61,8 @@ namespace Wellazo.Exams.Dratetra
             coverageChart.Series[0].Points.AddY(CountAll - CountEx);
             // A single point of 100 draws a full ring.
             ringChart.Series[0].Points.AddY(100);
-            // For example, 37 practised of 120 shows 30.83%.
-            coverageLabel.Text = Math.Round((Double)CountEx / CountAll * 100,2).ToString()+"%";
+            // For example, 37 practised of 120 shows 30.83%, and an empty bank shows 0%.
+            coverageLabel.Text = (CountAll == 0 ? 0 : Math.Round((Double)CountEx / CountAll * 100,2)).ToString()+"%";
             practicedLabel.Text = CountEx.ToString() + "题";
             totalLabel.Text = CountAll.ToString() + "题";
             //做过的模拟次数
@@ -80,9 +80,9 @@ namespace Wellazo.Exams.Dratetra
                 }
                 else
                 {
-                    // The average is taken over the five entries with the latest LastExamTime,
+                    // The average is taken over the five mock exams with the latest LastExamTime,
                     // since Take runs before Average.
-                    double averageScore = AppHost.ExamLauncher.DbContext.ExamHistory.OrderByDescending(J => J.LastExamTime).Select(J => J.LastScore).Take(5).Average();
+                    double averageScore = virtualExams.OrderByDescending(J => J.LastExamTime).Select(J => J.LastScore).Take(5).Average();
                     averageLabel.Text = averageScore.ToString();
                 }
             }

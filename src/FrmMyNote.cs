@@ -18,6 +18,8 @@ namespace Wellazo.Exams.Dratetra
     {
         //当前笔记所属的试题。
         private Question question;
+        //当前笔记所在的树节点。
+        private TreeNode questionNode;
 
         /// <summary>
         /// 实例化<see cref="FrmMyNote"/>的新实例。
@@ -64,8 +66,9 @@ namespace Wellazo.Exams.Dratetra
             // Edit and Delete are disabled for them.
             if (e.Node.Tag != null)
             {
-                // The question is kept for Save, Delete and Analyse, which act on the last clicked
-                // note.
+                // The question and its node are kept for Save, Delete and Analyse, which act on the
+                // last clicked note, whichever node the tree has selected since.
+                questionNode = e.Node;
                 var q = question = e.Node.Tag as Question;
                 rtbNote.Rtf = q.Note.Content;
                 lblChoiceType.Text = q.QuestionType.Name;
@@ -105,7 +108,7 @@ namespace Wellazo.Exams.Dratetra
             rtbNote.ReadOnly = true;
             cmdSave.Enabled = false;
             // The node label follows the plain text of the saved note, as when the tree is built.
-            treeView1.SelectedNode.Text = rtbNote.Text;
+            questionNode.Text = rtbNote.Text;
         }
         /// <summary>
         /// 查看点评信息。
@@ -115,8 +118,10 @@ namespace Wellazo.Exams.Dratetra
         private void btnAnalyse_Click(object sender, EventArgs e)
         {
             //获取并显示点评信息。
-            FrmAnalyse frm = new FrmAnalyse(question.Analyse);
-            frm.ShowDialog();
+            using (FrmAnalyse frm = new FrmAnalyse(question.Analyse))
+            {
+                frm.ShowDialog();
+            }
         }
         /// <summary>
         /// 当需要编辑笔记时，编辑笔记内容。
@@ -146,11 +151,13 @@ namespace Wellazo.Exams.Dratetra
         /// <param name="e">事件数据。</param>
         private void tsbDelete_Click(object sender, EventArgs e)
         {
-            treeView1.SelectedNode.Remove();
+            questionNode.Remove();
             // Only the note content is cleared; the question row stays in the database.
             question.Note.Content = null;
             AppHost.ExamLauncher.DbContext.SaveChanges();
-            tsbEdit.Enabled = tsbDelete.Enabled = false;
+            // An edit under way ends with the note, so Save cannot write it back.
+            rtbNote.ReadOnly = true;
+            tsbEdit.Enabled = tsbDelete.Enabled = cmdSave.Enabled = false;
         }
 
         /// <summary>

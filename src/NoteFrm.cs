@@ -27,8 +27,10 @@ namespace Wellazo.Exams.Dratetra
                 this.Note.CreateDate = DateTime.Now;
             }
             InitializeComponent();
-            // The TextChanged handler is already wired, so this load can itself count as an edit.
+            // The TextChanged handler is unwired while the note is loaded, so only edits count.
+            this.richTextBox.TextChanged -= new EventHandler(this.richTextBox_TextChanged);
             this.richTextBox.Rtf = Note.Content ?? "";
+            this.richTextBox.TextChanged += new EventHandler(this.richTextBox_TextChanged);
         }
 
         private void richTextBox_TextChanged(object sender, EventArgs e)

@@ -38,6 +38,9 @@ namespace Tests
                 bank.History.ErrorCount = 1;
                 bank.Context.SaveChanges();
                 MockExams(bank, 6);
+                // The latest exam is a whole-paper one, which the mock figures leave out.
+                bank.Context.ExamHistory.Add(new ExamHistory { ExamTimes = 500, LastScore = 0, TotalScore = 100, LastExamTime = new DateTime(2026, 2, 1) });
+                bank.Context.SaveChanges();
                 Ui.Run(() =>
                 {
                     var form = new FrmAbility();

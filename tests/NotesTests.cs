@@ -50,11 +50,25 @@ namespace Tests
                     var reread = new RichTextBox { Rtf = choice.Note.Content };
                     Assert.Equal("改过的笔记", reread.Text.Trim());
 
+                    // A right-click shows the other note but leaves the choice note's node selected:
+                    // Delete removes the note shown, and the edit under way cannot be saved after it.
+                    var other = root.Nodes.Cast<TreeNode>().SelectMany(s => s.Nodes.Cast<TreeNode>()).Single(n => n.Tag == operation);
+                    Ui.Call(form, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(other, MouseButtons.Right, 1, 0, 0));
+                    Ui.Field<ToolStripButton>(form, "tsbEdit").PerformClick();
+                    Ui.Field<RichTextBox>(form, "rtbNote").Text = "不要了";
+                    Ui.Field<ToolStripButton>(form, "tsbDelete").PerformClick();
+                    Assert.Null(other.TreeView);
+                    Assert.NotNull(node.TreeView);
+                    Assert.False(Ui.Field<ToolStripButton>(form, "cmdSave").Enabled);
+
+                    Ui.Call(form, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
                     Ui.Field<ToolStripButton>(form, "tsbDelete").PerformClick();
                     Assert.Null(node.TreeView);
                 });
                 bank.Context.Entry(choice).Reload();
+                bank.Context.Entry(operation).Reload();
                 Assert.Null(choice.Note.Content);
+                Assert.Null(operation.Note.Content);
                 Assert.Equal(3, bank.Context.Questions.Count());
             }
         }
