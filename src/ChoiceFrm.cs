@@ -104,12 +104,18 @@ namespace Wellazo.Exams.Dratetra
         public IList<Question> Questions
         {
             get { return _questions; }
-            // Rebuilds the footer number buttons and writes each question's 1-based position back
-            // into QuestionNo. A question listed twice makes Dictionary.Add throw.
+            // Rebuilds the footer number buttons, releasing those of the previous batch, and writes
+            // each question's 1-based position back into QuestionNo. A question listed twice makes
+            // Dictionary.Add throw.
             set
             {
                 _questions = value;
                 flowQuestion.Controls.Clear();
+                foreach (var questionNo in _questionMap.Values)
+                {
+                    questionNo.Dispose();
+                }
+                _questionMap.Clear();
                 for (int i = 0; i < Questions.Count; i++)
             {
                 var ucQuestionNo = new UCQuestionNo
@@ -284,6 +290,9 @@ namespace Wellazo.Exams.Dratetra
                 QuestionHelper.IntAnswerToChar(int.Parse(answer)));
             pnlAnalyze.Visible = false;
 
+            // The images of the page shown before are released as new ones are loaded.
+            btnPrevious.Image.Dispose();
+            btnNext.Image.Dispose();
             btnPrevious.Image = i == 0
                 ? Image.FromFile(Strings.PrevDisabled)
                 : Image.FromFile(Strings.Prev);
@@ -525,6 +534,7 @@ namespace Wellazo.Exams.Dratetra
             // visible only when the drawer is wide.
             pnlDrawer.Width = 235 - pnlDrawer.Width;
             flowDrawer.Visible = pnlDrawer.Width > 100;
+            button.Image.Dispose();
             button.Image = flowDrawer.Visible ? Image.FromFile(Strings.Shibie) : Image.FromFile(Strings.Arrow);
         }
 
@@ -549,9 +559,11 @@ namespace Wellazo.Exams.Dratetra
         {
             if (this.ExamMode.Equals(ExamMode.Virtual))
             {
-                TimeSpan -= (new TimeSpan(0, 0, 1));
-                // The timer stops only when it lands exactly on zero. Virtual mode counts down,
-                // and the other modes count up.
+                // Virtual mode counts down and stops at zero, and the other modes count up.
+                if (TimeSpan.TotalSeconds > 0)
+                {
+                    TimeSpan -= (new TimeSpan(0, 0, 1));
+                }
                 if (TimeSpan.TotalSeconds == 0)
                 {
                     timer1.Stop();
@@ -562,7 +574,7 @@ namespace Wellazo.Exams.Dratetra
                 TimeSpan += new TimeSpan(0, 0, 1);
             }
             // The minutes include whole hours. For example, 1:05:03 shows "65" and "03".
-            lblTime.Text = string.Format("考试时间剩余：  <span style='font-size:18px;color:#FF0000;'>{0}</span>\n分钟<span style='font-size:18px;color:red;'>{1}</span>秒", (TimeSpan.Hours * 60 + TimeSpan.Minutes).ToString("00"), (TimeSpan.Seconds).ToString("00"));
+            lblTime.Text = string.Format(this.ExamMode.Equals(ExamMode.Virtual) ? "考试时间剩余：{0}分钟{1}秒" : "考试用时：{0}分钟{1}秒", (TimeSpan.Hours * 60 + TimeSpan.Minutes).ToString("00"), (TimeSpan.Seconds).ToString("00"));
         }
 
         private void helpButton_Click(object sender, EventArgs e)

@@ -156,6 +156,7 @@ namespace Wellazo.Exams.Dratetra
             // only after the session closes.
             this.Hide();
             cf.ShowDialog();
+            cf.Dispose();
 
             //已答
             this.already.No = Node.Value.TotalExcisedCount;

@@ -219,20 +219,22 @@ namespace Wellazo.Exams.Dratetra
                         var scorer = Singleton<ScoreFactory>.Instance().Create(q.QuestionType.ScoreType, q.QuestionType.WrapperType, StudentExamPath);
                         if (scorer == null)
                         {
-                            // With no scorer, grading stops here. Nothing is saved, StudentScore
-                            // stays unset and the overlay stays up.
-                            return;
+                            // With no scorer, this question is left ungraded and adds nothing; the
+                            // others are graded and saved.
+                            idx++;
+                            continue;
                         }
 
                         string message;
                         // A question with Score 0 is graded against its type's score instead.
-                        var s = (int)scorer.Score(q.Answer, (q.Score == 0) ? (decimal)ExamLauncher.GetQuestionTypeScores()[q.QuestionType] : q.Score, out message);
+                        var full = (q.Score == 0) ? (decimal)ExamLauncher.GetQuestionTypeScores()[q.QuestionType] : q.Score;
+                        var s = (int)scorer.Score(q.Answer, full, out message);
 
 
                         // A full score turns ErrorTimes negative with the same magnitude; anything
                         // less makes it the magnitude plus one. For example, 2 becomes -2 on a
                         // full score and 3 otherwise, and -2 becomes 3 on a miss.
-                        q.ErrorTimes = (q.Score == s) ? -Math.Abs(q.ErrorTimes) : Math.Abs(q.ErrorTimes) + 1;
+                        q.ErrorTimes = (full == s) ? -Math.Abs(q.ErrorTimes) : Math.Abs(q.ErrorTimes) + 1;
                         q.ExtractionTimes += 1;
 
                         // Invoke waits for the UI thread, so the lambda reads idx before the
@@ -317,7 +319,11 @@ namespace Wellazo.Exams.Dratetra
             if (question.QuestionType.IsOperationType)
             {
                 richTextBoxAnswer.Rtf = question.Analyse;
-                richControl.Font = new Font(new FontFamily("微软雅黑"), 14);
+                // The font is made once, not on every selection.
+                if (richControl.Font.Size != 14)
+                {
+                    richControl.Font = new Font(new FontFamily("微软雅黑"), 14);
+                }
                 richControl.Text = question.ErrorMessage;
             }
             else

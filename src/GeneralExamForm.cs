@@ -113,6 +113,8 @@ namespace Wellazo.Exams.Dratetra
 
         void ucOperation1_QuestionChanged(object sender, UserControls.QuestionEventArgs e)
         {
+            // The menu acts on the question shown.
+            CurrentQuestion = e.Question;
             demoFileMenuItem.Enabled = System.IO.File.Exists(QuestionHelper.DemoFilename(e.Question));
             collectMenuItem.Text = e.Question.Collected ? "取消收藏" : "收藏";
         }
@@ -144,6 +146,7 @@ namespace Wellazo.Exams.Dratetra
             // This form stays hidden while the modal dialog is open.
             Hide();
             form.ShowDialog();
+            form.Dispose();
             Show();
 
             if (ExamMode == ExamMode.Virtual)

@@ -134,6 +134,11 @@ namespace Wellazo.Exams.Dratetra {
             if (IsExcise) {
                 //练习模式
 
+                // The grid of the previous rebuild is released as it is removed.
+                foreach (var grid in pnContent.Controls.OfType<UCGrid>().ToList())
+                {
+                    grid.Dispose();
+                }
                 pnContent.Controls.Clear();
 
                 var bll = ExamLauncher.DbContext;
@@ -166,6 +171,11 @@ namespace Wellazo.Exams.Dratetra {
             }
             else
             {
+                // The tiles of the previous rebuild are released as they are removed.
+                foreach (var tile in flp.Controls.OfType<UCQuestionNo>().ToList())
+                {
+                    tile.Dispose();
+                }
                 flp.Controls.Clear();
                 var bll = ExamLauncher.DbContext;
                 // Bookmark mode lists only the bookmarked questions of the current type.

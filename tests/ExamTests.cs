@@ -75,6 +75,26 @@ namespace Tests
         }
 
         [Fact, Trait("Needs", "Database")]
+        public void TheMenuActsOnTheOperationQuestionShown()
+        {
+            using (var bank = new Bank())
+            {
+                bank.OperationQuestion(1, 1);
+                var second = bank.OperationQuestion(2, 1);
+                Ui.Run(() =>
+                {
+                    var exam = new GeneralExamForm(bank.Paper, MainFrm.SetQuestions(bank.Context, bank.Paper, 1));
+                    exam.Show();
+                    var tile = Ui.Controls(Ui.Field<UCOperation>(exam, "ucOperation1")).OfType<UCQuestionNo>().Single(t => t.Question == second);
+                    Ui.Call(tile, "OnClick", EventArgs.Empty);
+                    Ui.Call(exam, "_collectMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal(second, exam.CurrentQuestion);
+                    Assert.True(second.Collected);
+                });
+            }
+        }
+
+        [Fact, Trait("Needs", "Database")]
         public void TheMockExamSubmitsAtZeroAndWelcomesTheNextCandidate()
         {
             using (var bank = new Bank())
@@ -99,6 +119,9 @@ namespace Tests
                     Ui.EnterChoices(exam, bank.Choice);
                     Assert.False(Ui.Controls(exam).OfType<Button>().Single(b => b.Text == "进入答题").Enabled);
                     File.WriteAllText(Path.Combine(ZipExtractor.GetStudentFolder(exam.Student), "data.txt"), "numbers");
+                    // A Cancel at zero goes back to the exam, and the next tick asks again.
+                    Ui.When<FrmProcess>(process => Ui.Field<Button>(process, "btnCommit").PerformClick());
+                    Ui.AnswerMessageBox("Cancel");
                     Ui.When<FrmProcess>(process => Ui.Field<Button>(process, "btnCommit").PerformClick());
                     Ui.AnswerMessageBox("Yes");
                     Ui.ExitWhenGraded();

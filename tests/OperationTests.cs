@@ -87,6 +87,30 @@ namespace Tests
             }
         }
 
+        [Fact, Trait("Needs", "Database")]
+        public void GradingPassesOverAQuestionWithoutScorerAndMarksAFullScoreOutOfTheTypeScore()
+        {
+            using (var bank = new Bank())
+            {
+                var unknown = bank.OperationQuestion(1);
+                unknown.QuestionType = new QuestionType { Name = "打字题", IsOperationType = true, ScoreType = "Typing", WrapperType = "Text" };
+                var zero = bank.OperationQuestion(2);
+                zero.Score = 0;
+                bank.Context.SaveChanges();
+                Directory.CreateDirectory(Folder);
+                File.WriteAllText(Path.Combine(Folder, "data.txt"), "numbers total");
+                Ui.Run(() =>
+                {
+                    var grade = new FrmGrade(new Wellazo.Collections.GroupDictionary<QuestionType, Question> { { unknown.QuestionType, unknown }, { bank.Operation, zero } }, null, 100, ExamMode.Excise);
+                    grade.Show();
+                    Ui.WaitFor(() => !Ui.Field<Label>(grade, "label7").Visible);
+                    Assert.Equal(40, grade.StudentScore);
+                });
+                bank.Context.Entry(zero).Reload();
+                Assert.Equal(new[] { 40, 0, 1 }, new[] { zero.GradeScore, zero.ErrorTimes, zero.ExtractionTimes });
+            }
+        }
+
         [Fact]
         public void TheScorerChecksEachLineOfTheScheme()
         {

@@ -35,8 +35,12 @@ namespace Tests
                     var form = new ExciseModeFrm { Node = Node(bank, bank.Overview), Subject = bank.Basics };
                     form.Show();
                     Assert.Equal(3, Count(form, "notDo"));
+                    string time = null;
                     Ui.When<ChoiceFrm>(choice =>
                     {
+                        choice.TimeSpan = new System.TimeSpan(0, 1, 4);
+                        Ui.Call(choice, "timer1_Tick", null, System.EventArgs.Empty);
+                        time = Ui.Field<Label>(choice, "lblTime").Text;
                         Ui.Pick(choice, 1);
                         Assert.Equal(1, choice.Current);
                         Ui.Pick(choice, 8);
@@ -44,6 +48,7 @@ namespace Tests
                         choice.Close();
                     });
                     Ui.Call(form, "StartExcise");
+                    Assert.Equal("考试用时：01分钟05秒", time);
                     Assert.Equal(2, Count(form, "already"));
                     Assert.Equal(1, Count(form, "notDo"));
                     Assert.Equal(1, Count(form, "error"));
@@ -155,6 +160,8 @@ namespace Tests
                     var form = new Form();
                     var view = new KnowledgeTree { Dock = DockStyle.Fill };
                     form.Controls.Add(view);
+                    // Shown again, as for a refresh, it lists each point once.
+                    view.ShowTree(trees.Where(t => t.Key == bank.Basics).ToDictionary(t => t.Key, t => t.Value), null);
                     view.ShowTree(trees.Where(t => t.Key == bank.Basics).ToDictionary(t => t.Key, t => t.Value), null);
                     form.Show();
                     var items = Ui.Controls(view).OfType<TreeViewItem>().ToList();

@@ -46,6 +46,11 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.QuestionType = questionType;
             knowledgesContainer.SuspendLayout();
             treeViewItems.Clear();
+            // The entries of an earlier call are released, so the tree is shown once.
+            foreach (var item in knowledgesContainer.Controls.OfType<TreeViewItem>().ToList())
+            {
+                item.Dispose();
+            }
             if (tree == null || tree.Count == 0)
             {
                 // Layout must be resumed on the early return too, or the container stays

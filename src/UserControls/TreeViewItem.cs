@@ -174,6 +174,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
             // refreshed before the hidden form is shown again.
             base.ParentForm.Hide();
             mfrm.ShowDialog();
+            mfrm.Dispose();
             this.UpdateQuestionCount();
             this.UpdateSubItemQustionCount(this);
             base.ParentForm.Show();

@@ -157,8 +157,10 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
             {
                 return true;
             }
-            var frm = new FrmNoticeCloe(processFileNameCollection);
-            return frm.ShowDialog() == DialogResult.OK;
+            using (var frm = new FrmNoticeCloe(processFileNameCollection))
+            {
+                return frm.ShowDialog() == DialogResult.OK;
+            }
 
         }
 
@@ -276,9 +278,12 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
         {
             if (this.ExamMode == ExamMode.Virtual)
             {
-                // Countdown step. When it reaches exactly zero, submission starts automatically
-                // with the timer as sender.
-                this.TimeSpan -= new TimeSpan(0, 0, 1);
+                // Countdown step, which stops at zero. At zero, submission starts automatically
+                // with the timer as sender, and again on the next tick after a Cancel.
+                if (this.TimeSpan.TotalSeconds > 0)
+                {
+                    this.TimeSpan -= new TimeSpan(0, 0, 1);
+                }
                 if (this.TimeSpan.TotalSeconds == 0)
                 {
                     tmrTimer.Stop();
@@ -336,8 +341,10 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
         {
             // The same process form as in Virtual submit, with false. Its Commit result is not
             // read here.
-            var form = new FrmProcess(Paper, false);
-            form.ShowDialog();
+            using (var form = new FrmProcess(Paper, false))
+            {
+                form.ShowDialog();
+            }
 
         }
 
