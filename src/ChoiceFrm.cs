@@ -573,8 +573,9 @@ namespace Wellazo.Exams.Dratetra
             {
                 TimeSpan += new TimeSpan(0, 0, 1);
             }
-            // The minutes include whole hours. For example, 1:05:03 shows "65" and "03".
-            lblTime.Text = string.Format(this.ExamMode.Equals(ExamMode.Virtual) ? "考试时间剩余：{0}分钟{1}秒" : "考试用时：{0}分钟{1}秒", (TimeSpan.Hours * 60 + TimeSpan.Minutes).ToString("00"), (TimeSpan.Seconds).ToString("00"));
+            // Minutes and seconds, in the form the label starts with (Strings.TimeInitial). The
+            // minutes include whole hours. For example, 1:05:03 shows "65:03".
+            lblTime.Text = string.Format("{0}:{1}", (TimeSpan.Hours * 60 + TimeSpan.Minutes).ToString("00"), (TimeSpan.Seconds).ToString("00"));
         }
 
         private void helpButton_Click(object sender, EventArgs e)

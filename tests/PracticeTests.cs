@@ -48,7 +48,7 @@ namespace Tests
                         choice.Close();
                     });
                     Ui.Call(form, "StartExcise");
-                    Assert.Equal("考试用时：01分钟05秒", time);
+                    Assert.Equal("01:05", time);
                     Assert.Equal(2, Count(form, "already"));
                     Assert.Equal(1, Count(form, "notDo"));
                     Assert.Equal(1, Count(form, "error"));

@@ -23,6 +23,7 @@ namespace Tests
                 bank.ChoiceQuestion(bank.Kinds, 2, 2);
                 bank.OperationQuestion(3);
                 bank.Context.Dispose();
+                ExamLauncher.KnowledgeLoaded.Reset();
                 bool loaded = false;
                 // A paper without the codes of the Excel and Access subjects asks nothing.
                 Ui.Run(() => loaded = ExamLauncher.LoadExamData());
@@ -106,6 +107,7 @@ namespace Tests
             {
                 bank.Context.Dispose();
                 bool ran = false, told = false;
+                ExamLauncher.KnowledgeLoaded.Reset();
                 Ui.When<System.Windows.Forms.Form>(f => { told = true; f.Close(); }, f => f.GetType().Name == "MessageBoxForm");
                 Ui.Run(() =>
                 {
@@ -114,6 +116,8 @@ namespace Tests
                 });
                 Assert.False(ran);
                 Assert.True(told);
+                // The knowledge is loaded before the bank goes.
+                Assert.True(ExamLauncher.KnowledgeLoaded.WaitOne(10000));
                 ExamLauncher.DbContext.Dispose();
             }
         }
