@@ -147,7 +147,11 @@ namespace Wellazo.Exams.Dratetra
             Hide();
             form.ShowDialog();
             form.Dispose();
-            Show();
+            // The exam is handed in meanwhile when its time runs out, and then stays closed.
+            if (ExamStatus == EnumExamStatus.Examing)
+            {
+                Show();
+            }
 
             if (ExamMode == ExamMode.Virtual)
             {

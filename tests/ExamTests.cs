@@ -148,6 +148,30 @@ namespace Tests
             }
         }
 
+        [Fact, Trait("Needs", "Database")]
+        public void AMockExamWhoseTimeRunsOutInTheChoiceWindowStaysHandedIn()
+        {
+            using (var bank = new Bank())
+            {
+                bank.OperationQuestion(1, 1);
+                bank.ChoiceQuestion(bank.History, 1, 2, 1);
+                Ui.Run(() =>
+                {
+                    var exam = new GeneralExamForm(bank.Paper, MainFrm.SetQuestions(bank.Context, bank.Paper, 1), new Student { Passport = "2026004" }, ExamMode.Virtual, 1);
+                    exam.Show();
+                    Ui.When<FrmProcess>(process => Ui.Field<Button>(process, "btnCommit").PerformClick());
+                    Ui.AnswerMessageBox("Yes");
+                    Ui.ExitWhenGraded();
+                    Ui.When<ChoiceFrm>(choice => choice.Close(), choice => exam.ExamStatus == EnumExamStatus.AfterExam);
+                    Application.OpenForms.OfType<ExamBarFrm>().Single().TimeSpan = TimeSpan.FromSeconds(1);
+                    Ui.EnterChoices(exam, bank.Choice);
+                    Assert.Equal(EnumExamStatus.AfterExam, exam.ExamStatus);
+                    Assert.False(exam.Visible);
+                });
+                Assert.Single(bank.Context.ExamHistory);
+            }
+        }
+
         [Fact]
         public void TheProgressListsAnsweredQuestionsAndCommitsOnlyOnCommit()
         {
