@@ -48,7 +48,7 @@ namespace Wellazo.Exams.Dratetra {
 
 
 
-        public void SelectQuestionType(int idex)
+        public void SelectQuestionType(int index)
         {
         }
 
@@ -68,7 +68,7 @@ namespace Wellazo.Exams.Dratetra {
             {
                 CurrentQuestionType = e.QuestionType;
                 lblTip.Visible = false;
-                CreateViewId23();
+                CreateQuestionTypeView();
                 // Remembered so that opening a question can hide every type button except this
                 // one.
                 OldQuestionButton = e.Button;
@@ -82,10 +82,10 @@ namespace Wellazo.Exams.Dratetra {
             var bll = ExamLauncher.DbContext;
             // Opens the bookmarked non-operation questions in SourceNo order. Nothing happens when
             // there are none. The query itself is passed on, not a list.
-            var a = bll.Questions.Where(t=>t.QuestionType.IsOperationType==false&&t.Collected==true).OrderBy(o => o.SourceNo);
-            if (a.Count()>0)
+            var collected = bll.Questions.Where(t=>t.QuestionType.IsOperationType==false&&t.Collected==true).OrderBy(o => o.SourceNo);
+            if (collected.Count()>0)
             {
-                var frm=new ChoiceFrm(a,ExamMode.Collected);
+                var frm=new ChoiceFrm(collected,ExamMode.Collected);
                 // This form stays hidden while the choice dialog is open and reappears when it
                 // closes.
                 this.Hide();
@@ -155,10 +155,10 @@ namespace Wellazo.Exams.Dratetra {
                 }).ToList();
 
                 // This sequence is lazy. Each enumeration, including eh.Count(), rebuilds the
-                // records and calls TotalScore() once per row.
+                // records and calls GetQuestionTypeScores() once per row.
                 var eh = list.Select(t => new ExamHistoryRecord {
                     LastTime = t.LastDateTime,
-                    Score = (int)t.GradeScore,
+                    Score = t.GradeScore,
                     SetNo = t.SetNo,
                     Times = t.ExtractionTimes,
                     TotalScore = (int)ExamLauncher.GetQuestionTypeScores()[CurrentQuestionType]
@@ -210,9 +210,9 @@ namespace Wellazo.Exams.Dratetra {
             ExamLauncher.GetHost().StartAction(()=>
             {
                 var no = args.SetNo;
-                var typied = CurrentQuestionType.Id;
+                var typeId = CurrentQuestionType.Id;
                 // The set number together with the type picks one question.
-                var question = ExamLauncher.DbContext.SetInfos.Where(t => t.No == no && t.Question.QuestionType.Id == typied).Select(t => t.Question).FirstOrDefault();
+                var question = ExamLauncher.DbContext.SetInfos.Where(t => t.No == no && t.Question.QuestionType.Id == typeId).Select(t => t.Question).FirstOrDefault();
                 if (question != null)
                 {
                     CurrentQuestion = question;
@@ -248,7 +248,7 @@ namespace Wellazo.Exams.Dratetra {
         /// <summary>
         /// Only operation types get the answer panel. Other types hide it.
         /// </summary>
-        void CreateViewId23()
+        void CreateQuestionTypeView()
         {
             if (CurrentQuestionType.IsOperationType)
             {
@@ -274,7 +274,7 @@ namespace Wellazo.Exams.Dratetra {
             ucOperation1.ShowAllTypes();
             Show();
             mnuMenus.Visible = false;
-            CreateViewId23();
+            CreateQuestionTypeView();
         }
         ExamBarFrm examBarFrm;
         /// <summary>
@@ -306,7 +306,7 @@ namespace Wellazo.Exams.Dratetra {
         }
 
 
-        void ChoiceQuestion_FormClosing(object sender, FormClosingEventArgs e) {
+        void SpeicalExamForm_FormClosing(object sender, FormClosingEventArgs e) {
             if (ExamStatus == EnumExamStatus.Examing) {
                 e.Cancel = true;
                 this.Hide();
@@ -593,7 +593,7 @@ namespace Wellazo.Exams.Dratetra {
             Icon = (Icon)resources.GetObject("$this.Icon");
             Name = "SpeicalExamForm";
             StartPosition = FormStartPosition.CenterScreen;
-            FormClosing += ChoiceQuestion_FormClosing;
+            FormClosing += SpeicalExamForm_FormClosing;
             pnMain.ResumeLayout(false);
             pnMemuPanel.ResumeLayout(false);
             pnContent.ResumeLayout(false);
