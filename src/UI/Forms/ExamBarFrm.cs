@@ -295,7 +295,7 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
                 this.TimeSpan += new TimeSpan(0, 0, 1);
             }
             //每一秒钟改变对应的显示时间样式
-            lbTime.Text = string.Format("制卷用时:{0}:{1}", ((int)this.TimeSpan.Hours * 60 + this.TimeSpan.Minutes).ToString("00"), this.TimeSpan.Seconds.ToString("00"));
+            lbTime.Text = string.Format("制卷用时:{0}:{1}", (this.TimeSpan.Hours * 60 + this.TimeSpan.Minutes).ToString("00"), this.TimeSpan.Seconds.ToString("00"));
         }
 
         /// <summary>
@@ -330,14 +330,14 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
             Process.Start(this.StudentExamPath);
         }
 
-        private void btnQuit_Click(object sender, EventArgs e)
+        private void btnHelp_Click(object sender, EventArgs e)
         {
-            // Opens the local help page through the shell. This button is the help button.
+            // Opens the local help page through the shell.
             System.Diagnostics.Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "Error", "Tree.htm"));
 
         }
 
-        private void btnDealePro_Click(object sender, EventArgs e)
+        private void btndealissues_Click(object sender, EventArgs e)
         {
             // The same process form as in Virtual submit, with false. Its Commit result is not
             // read here.
@@ -362,7 +362,7 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
         private System.Windows.Forms.Button btnOpenFolder;
         private System.Windows.Forms.Button btnViewExam;
         private System.Windows.Forms.Button btndealissues;
-        private System.Windows.Forms.Button btnQuit;
+        private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Button btnSure;
         private System.Windows.Forms.Label lbStudentName;
         private System.Windows.Forms.PictureBox picStudent;
@@ -395,7 +395,7 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
             this.btnOpenFolder = new System.Windows.Forms.Button();
             this.btnViewExam = new System.Windows.Forms.Button();
             this.btndealissues = new System.Windows.Forms.Button();
-            this.btnQuit = new System.Windows.Forms.Button();
+            this.btnHelp = new System.Windows.Forms.Button();
             this.btnSure = new System.Windows.Forms.Button();
             this.panelLeft = new System.Windows.Forms.Panel();
             this.flpButtons = new System.Windows.Forms.FlowLayoutPanel();
@@ -557,22 +557,22 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
             this.btndealissues.TabIndex = 10;
             this.btndealissues.Text = "处理问题";
             this.btndealissues.UseVisualStyleBackColor = false;
-            this.btndealissues.Click += new System.EventHandler(this.btnDealePro_Click);
+            this.btndealissues.Click += new System.EventHandler(this.btndealissues_Click);
             // 
-            // btnQuit
+            // btnHelp
             // 
-            this.btnQuit.BackColor = System.Drawing.Color.FromArgb(0, 175, 242);
-            this.btnQuit.FlatAppearance.BorderSize = 0;
-            this.btnQuit.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(45, 163, 89);
-            this.btnQuit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnQuit.Location = new System.Drawing.Point(345, 3);
-            this.btnQuit.Margin = new System.Windows.Forms.Padding(1, 3, 1, 3);
-            this.btnQuit.Name = "btnQuit";
-            this.btnQuit.Size = new System.Drawing.Size(93, 28);
-            this.btnQuit.TabIndex = 9;
-            this.btnQuit.Text = "帮助";
-            this.btnQuit.UseVisualStyleBackColor = false;
-            this.btnQuit.Click += new System.EventHandler(this.btnQuit_Click);
+            this.btnHelp.BackColor = System.Drawing.Color.FromArgb(0, 175, 242);
+            this.btnHelp.FlatAppearance.BorderSize = 0;
+            this.btnHelp.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(45, 163, 89);
+            this.btnHelp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnHelp.Location = new System.Drawing.Point(345, 3);
+            this.btnHelp.Margin = new System.Windows.Forms.Padding(1, 3, 1, 3);
+            this.btnHelp.Name = "btnHelp";
+            this.btnHelp.Size = new System.Drawing.Size(93, 28);
+            this.btnHelp.TabIndex = 9;
+            this.btnHelp.Text = "帮助";
+            this.btnHelp.UseVisualStyleBackColor = false;
+            this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
             // 
             // btnSure
             // 
@@ -601,7 +601,7 @@ namespace Wellazo.Exams.Dratetra.UI.Forms
             // flpButtons
             // 
             this.flpButtons.Controls.Add(this.btnSure);
-            this.flpButtons.Controls.Add(this.btnQuit);
+            this.flpButtons.Controls.Add(this.btnHelp);
             this.flpButtons.Controls.Add(this.btnViewExam);
             this.flpButtons.Controls.Add(this.btndealissues);
             this.flpButtons.Controls.Add(this.btnOpenFolder);
