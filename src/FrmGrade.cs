@@ -257,7 +257,7 @@ namespace Wellazo.Exams.Dratetra
                     foreach (var q in item.Value)
                     {
                         q.GradeScore = (q.Answer == q.StudentAnswer) ? q.Score : 0;
-                        grade += (int)q.GradeScore;
+                        grade += q.GradeScore;
 
                         idx++;
                     }
@@ -287,7 +287,7 @@ namespace Wellazo.Exams.Dratetra
                 }
             }));
             //停止题目判分，取消黑色遮罩
-            Invoke(new System.Action(HandleMaxAfterGreat));
+            Invoke(new System.Action(HideGradingCover));
         }
 
         public FrmGradeResult Result { get; set; }
@@ -435,9 +435,9 @@ namespace Wellazo.Exams.Dratetra
             this.panel1.Controls.Add(this.panelButton);
             this.panel1.Controls.Add(this.panel2);
             this.panel1.Dock = DockStyle.Bottom;
-            this.panel1.Location = new Point(0, 0x216);
+            this.panel1.Location = new Point(0, 534);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(1006, 0x2A);
+            this.panel1.Size = new Size(1006, 42);
             this.panel1.TabIndex = 1;
 
             this.panelButton.Controls.Add(this.btnClose);
@@ -446,29 +446,29 @@ namespace Wellazo.Exams.Dratetra
             this.panelButton.Dock = DockStyle.Right;
             this.panelButton.Location = new Point(728, 0);
             this.panelButton.Name = "panelButton";
-            this.panelButton.Size = new Size(0x116, 0x2A);
+            this.panelButton.Size = new Size(278, 42);
             this.panelButton.TabIndex = 4;
 
-            this.btnClose.Location = new Point(0xb1, 0x0b);
+            this.btnClose.Location = new Point(177, 11);
             this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new Size(0x4b, 0x17);
+            this.btnClose.Size = new Size(75, 23);
             this.btnClose.TabIndex = 5;
             this.btnClose.Text = "退出";
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new EventHandler(this.Exit);
 
-            this.btnBack.Location = new Point(0x60, 0x0b);
+            this.btnBack.Location = new Point(96, 11);
             this.btnBack.Name = "btnBack";
-            this.btnBack.Size = new Size(0x4b, 0x17);
+            this.btnBack.Size = new Size(75, 23);
             this.btnBack.TabIndex = 4;
             this.btnBack.Text = "返回";
             this.btnBack.UseVisualStyleBackColor = true;
             this.btnBack.Click += new EventHandler(this.Back);
 
             this.btnDemo.Enabled = false;
-            this.btnDemo.Location = new Point(15, 0x0b);
+            this.btnDemo.Location = new Point(15, 11);
             this.btnDemo.Name = "btnDemo";
-            this.btnDemo.Size = new Size(0x4b, 0x17);
+            this.btnDemo.Size = new Size(75, 23);
             this.btnDemo.TabIndex = 3;
             this.btnDemo.Text = "演示过程";
             this.btnDemo.UseVisualStyleBackColor = true;
@@ -483,22 +483,22 @@ namespace Wellazo.Exams.Dratetra
             this.panel2.Dock = DockStyle.Left;
             this.panel2.Location = new Point(0, 0);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new Size(0x189, 0x2A);
+            this.panel2.Size = new Size(393, 42);
             this.panel2.TabIndex = 3;
 
             this.label6.AutoSize = true;
-            this.label6.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
+            this.label6.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.label6.ForeColor = Color.Black;
-            this.label6.Location = new Point(0xf6, 0x10);
+            this.label6.Location = new Point(246, 16);
             this.label6.Name = "label6";
             this.label6.Size = new Size(12, 12);
             this.label6.TabIndex = 5;
             this.label6.Text = "0";
 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
+            this.label1.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.label1.ForeColor = Color.Black;
-            this.label1.Location = new Point(0x2f, 0x10);
+            this.label1.Location = new Point(47, 16);
             this.label1.Name = "label1";
             this.label1.Size = new Size(12, 12);
             this.label1.TabIndex = 4;
@@ -511,20 +511,20 @@ namespace Wellazo.Exams.Dratetra
             this.panel3.TabIndex = 3;
 
             this.label3.AutoSize = true;
-            this.label3.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
+            this.label3.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.label3.ForeColor = Color.Black;
-            this.label3.Location = new Point(0xd1, 0x10);
+            this.label3.Location = new Point(209, 16);
             this.label3.Name = "label3";
-            this.label3.Size = new Size(0x2c, 12);
+            this.label3.Size = new Size(44, 12);
             this.label3.TabIndex = 1;
             this.label3.Text = "分数:0";
 
             this.label4.AutoSize = true;
-            this.label4.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
+            this.label4.Font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.label4.ForeColor = Color.Black;
-            this.label4.Location = new Point(12, 0x10);
+            this.label4.Location = new Point(12, 16);
             this.label4.Name = "label4";
-            this.label4.Size = new Size(0x2c, 12);
+            this.label4.Size = new Size(44, 12);
             this.label4.TabIndex = 0;
             this.label4.Text = "进度：";
 
@@ -537,7 +537,7 @@ namespace Wellazo.Exams.Dratetra
             this.splitContainer1.Panel1MinSize = 0;
 
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
-            this.splitContainer1.Size = new Size(0x3EA, 534);
+            this.splitContainer1.Size = new Size(1002, 534);
             this.splitContainer1.SplitterDistance = 368;
             this.splitContainer1.TabIndex = 2;
 
@@ -549,18 +549,18 @@ namespace Wellazo.Exams.Dratetra
 
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle1.BackColor = SystemColors.Control;
-            dataGridViewCellStyle1.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            dataGridViewCellStyle1.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
             this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
-            this.dataGridView1.ColumnHeadersHeight = 0x23;
+            this.dataGridView1.ColumnHeadersHeight = 35;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.题号, this.分数, this.得分, this.题型, this.参考答案, this.答题 });
 
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle2.BackColor = SystemColors.Window;
-            dataGridViewCellStyle2.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            dataGridViewCellStyle2.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             dataGridViewCellStyle2.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
@@ -574,7 +574,7 @@ namespace Wellazo.Exams.Dratetra
 
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.BackColor = SystemColors.Control;
-            dataGridViewCellStyle3.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            dataGridViewCellStyle3.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             dataGridViewCellStyle3.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = SystemColors.HighlightText;
@@ -582,8 +582,8 @@ namespace Wellazo.Exams.Dratetra
             this.dataGridView1.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            this.dataGridView1.RowTemplate.Height = 0x17;
-            this.dataGridView1.Size = new Size(0x170, 0x20A);
+            this.dataGridView1.RowTemplate.Height = 23;
+            this.dataGridView1.Size = new Size(368, 522);
             this.dataGridView1.TabIndex = 1;
             this.dataGridView1.SelectionChanged += new EventHandler(this.ReadQuestion);
 
@@ -625,7 +625,7 @@ namespace Wellazo.Exams.Dratetra
             this.label2.Dock = DockStyle.Top;
             this.label2.Location = new Point(0, 0);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x41, 12);
+            this.label2.Size = new Size(65, 12);
             this.label2.TabIndex = 0;
             this.label2.Text = "题目列表";
 
@@ -638,8 +638,8 @@ namespace Wellazo.Exams.Dratetra
             this.splitContainer2.Panel1.Controls.Add(this.richTextBoxTitle);
 
             this.splitContainer2.Panel2.Controls.Add(this.splitContainer3);
-            this.splitContainer2.Size = new Size(0x276, 534);
-            this.splitContainer2.SplitterDistance = 0xde;
+            this.splitContainer2.Size = new Size(630, 534);
+            this.splitContainer2.SplitterDistance = 222;
             this.splitContainer2.SplitterWidth = 1;
             this.splitContainer2.TabIndex = 0;
 
@@ -657,7 +657,7 @@ namespace Wellazo.Exams.Dratetra
             this.richTextBoxTitle.Location = new Point(0, 0);
             this.richTextBoxTitle.Name = "richTextBoxTitle";
             this.richTextBoxTitle.ReadOnly = true;
-            this.richTextBoxTitle.Size = new Size(0x276, 0xde);
+            this.richTextBoxTitle.Size = new Size(630, 222);
             this.richTextBoxTitle.TabIndex = 0;
             this.richTextBoxTitle.Text = "";
             this.richTextBoxTitle.KeyDown += new KeyEventHandler(this.BlockShortcutKey);
@@ -671,14 +671,14 @@ namespace Wellazo.Exams.Dratetra
             this.splitContainer3.Panel1.Controls.Add(this.richTextBoxAnswer);
 
             this.splitContainer3.Panel2.Controls.Add(this.richControl);
-            this.splitContainer3.Size = new Size(0x276, 311);
+            this.splitContainer3.Size = new Size(630, 311);
             this.splitContainer3.SplitterDistance = 172;
             this.splitContainer3.SplitterWidth = 1;
             this.splitContainer3.TabIndex = 0;
 
-            this.richTextBoxTrueAnswer.Location = new Point(41, 0x6e);
+            this.richTextBoxTrueAnswer.Location = new Point(41, 110);
             this.richTextBoxTrueAnswer.Name = "richTextBoxTrueAnswer";
-            this.richTextBoxTrueAnswer.Size = new Size(100, 0x60);
+            this.richTextBoxTrueAnswer.Size = new Size(100, 96);
             this.richTextBoxTrueAnswer.TabIndex = 2;
             this.richTextBoxTrueAnswer.Text = "";
             this.richTextBoxTrueAnswer.Visible = false;
@@ -689,7 +689,7 @@ namespace Wellazo.Exams.Dratetra
             this.richTextBoxAnswer.Location = new Point(0, 0);
             this.richTextBoxAnswer.Name = "richTextBoxAnswer";
             this.richTextBoxAnswer.ReadOnly = true;
-            this.richTextBoxAnswer.Size = new Size(0x276, 172);
+            this.richTextBoxAnswer.Size = new Size(630, 172);
             this.richTextBoxAnswer.TabIndex = 1;
             this.richTextBoxAnswer.Text = "";
             this.richTextBoxAnswer.KeyDown += new KeyEventHandler(this.BlockShortcutKey);
@@ -699,7 +699,7 @@ namespace Wellazo.Exams.Dratetra
             this.richControl.Location = new Point(0, 0);
             this.richControl.Name = "richControl";
             this.richControl.ReadOnly = true;
-            this.richControl.Size = new Size(0x276, 138);
+            this.richControl.Size = new Size(630, 138);
             this.richControl.TabIndex = 1;
             this.richControl.Text = "";
             this.richControl.KeyDown += new KeyEventHandler(this.BlockShortcutKey);
@@ -707,18 +707,18 @@ namespace Wellazo.Exams.Dratetra
 
             this.label7.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.label7.BackColor = SystemColors.ActiveCaptionText;
-            this.label7.Font = new Font("黑体", 24f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
+            this.label7.Font = new Font("黑体", 24f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.label7.ForeColor = Color.White;
             this.label7.Location = new Point(0, 0);
             this.label7.Name = "label7";
-            this.label7.Size = new Size(0x3EA, 576);
+            this.label7.Size = new Size(1002, 576);
             this.label7.TabIndex = 6;
             this.label7.Text = "计算机评卷";
             this.label7.TextAlign = ContentAlignment.MiddleCenter;
 
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(0x3EA, 576);
+            this.ClientSize = new Size(1002, 576);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.panel1);
@@ -753,7 +753,7 @@ namespace Wellazo.Exams.Dratetra
         /// <summary>
         /// This removes the full-form cover label and restores a sizable border.
         /// </summary>
-        void HandleMaxAfterGreat()
+        void HideGradingCover()
         {
             label7.Visible = false;
             FormBorderStyle = FormBorderStyle.Sizable;

@@ -46,21 +46,20 @@ namespace Wellazo.Exams.Dratetra.UserControls
             }
             if (root.Children != null)
             {
-                if (root.Children.Count<TreeNode<Knowledge>>() > 0)
+                if (root.Children.Count() > 0)
                 {
                     // Dock=Top stacks each later-added control above the earlier ones, so adding
                     // children in descending SourceCode order shows them ascending from top to
                     // bottom.
-                    foreach (TreeNode<Knowledge> node in root.Children.OrderByDescending<TreeNode<Knowledge>, string>(o => o.Value.SourceCode))
+                    foreach (TreeNode<Knowledge> node in root.Children.OrderByDescending(o => o.Value.SourceCode))
                     {
-                        Control.ControlCollection controls = this.pnSub.Controls;
                         // Nested entries always show the count and button and start collapsed;
                         // only this entry's own collapse argument is taken from the caller.
                         TreeViewItem item = new TreeViewItem(node, this.Subject, true, true) {
                             Dock = DockStyle.Top,
                             ParentItem = this
                         };
-                        controls.Add(item);
+                        this.pnSub.Controls.Add(item);
                     }
                     this.Collapse = collapse;
                     this.pbBtnExpand.Visible = true;
@@ -164,7 +163,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExcise_Click(object sender, EventArgs e)
         {
             ExciseModeFrm mfrm = new ExciseModeFrm {
                 Node = this.Node,
@@ -182,7 +181,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
 
         private void ControlEnter(object sender, EventArgs e)
         {
-            base.BackColor = Color.FromArgb(0xf8, 0xf8, 0xf8);
+            base.BackColor = Color.FromArgb(248, 248, 248);
         }
 
         private void ControlLeave(object sender, EventArgs e)
@@ -193,7 +192,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
         private void lbTitle_Click(object sender, EventArgs e)
         {
             // The click is passed on only for entries that have sub-points.
-            if ((this.ClickHelper != null) && (this.Node.Children.Count<TreeNode<Knowledge>>() > 0))
+            if ((this.ClickHelper != null) && (this.Node.Children.Count() > 0))
             {
                 this.ClickHelper(this, e);
                 this.Select();
@@ -209,7 +208,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
         {
             // Only the bottom edge is drawn, as a solid light grey separator line. The other three
             // sides use ButtonBorderStyle.None.
-            ControlPaint.DrawBorder(e.Graphics, (sender as Control).ClientRectangle, Color.FromArgb(0xff, 240, 240, 240), 1, ButtonBorderStyle.None, Color.FromArgb(0xff, 0x71, 0xc0, 0xff), 1, ButtonBorderStyle.None, Color.FromArgb(0xff, 0x71, 0xc0, 0xff), 1, ButtonBorderStyle.None, Color.FromArgb(0xff, 240, 240, 240), 1, ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder(e.Graphics, (sender as Control).ClientRectangle, Color.FromArgb(255, 240, 240, 240), 1, ButtonBorderStyle.None, Color.FromArgb(255, 113, 192, 255), 1, ButtonBorderStyle.None, Color.FromArgb(255, 113, 192, 255), 1, ButtonBorderStyle.None, Color.FromArgb(255, 240, 240, 240), 1, ButtonBorderStyle.Solid);
         }
 
         protected override void Dispose(bool disposing)
@@ -248,19 +247,19 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.pnHeader.Dock = DockStyle.Top;
             this.pnHeader.Location = new Point(0, 0);
             this.pnHeader.Name = "pnHeader";
-            this.pnHeader.Size = new Size(0x2d5, 0x30);
+            this.pnHeader.Size = new Size(725, 48);
             this.pnHeader.TabIndex = 15;
             this.pnTitle.BackColor = Color.Transparent;
             this.pnTitle.Controls.Add(this.lbCount);
             this.pnTitle.Dock = DockStyle.Right;
-            this.pnTitle.Location = new Point(0x19d, 0);
+            this.pnTitle.Location = new Point(413, 0);
             this.pnTitle.Name = "pnTitle";
-            this.pnTitle.Size = new Size(0xcf, 0x30);
-            this.pnTitle.TabIndex = 0x11;
+            this.pnTitle.Size = new Size(207, 48);
+            this.pnTitle.TabIndex = 17;
             this.lbCount.AutoSize = true;
-            this.lbCount.Font = new System.Drawing.Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
+            this.lbCount.Font = new System.Drawing.Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lbCount.ForeColor = Color.Gray;
-            this.lbCount.Location = new Point(3, 0x13);
+            this.lbCount.Location = new Point(3, 19);
             this.lbCount.Name = "lbCount";
             this.lbCount.Size = new Size(0, 12);
             this.lbCount.TabIndex = 0;
@@ -268,43 +267,43 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.pnCmd.Controls.Add(this.btnExcise);
             this.pnCmd.Dock = DockStyle.Right;
             this.pnCmd.FlowDirection = FlowDirection.RightToLeft;
-            this.pnCmd.Location = new Point(0x26c, 0);
+            this.pnCmd.Location = new Point(620, 0);
             this.pnCmd.Name = "pnCmd";
-            this.pnCmd.Size = new Size(0x69, 0x30);
-            this.pnCmd.TabIndex = 0x10;
+            this.pnCmd.Size = new Size(105, 48);
+            this.pnCmd.TabIndex = 16;
             this.btnExcise.Location = new Point(10, 8);
             this.btnExcise.Margin = new Padding(0, 8, 10, 8);
             this.btnExcise.Name = "btnExcise";
-            this.btnExcise.Size = new Size(0x55, 0x21);
+            this.btnExcise.Size = new Size(85, 33);
             this.btnExcise.TabIndex = 2;
             this.btnExcise.Text = "抽  题";
             this.btnExcise.UseVisualStyleBackColor = true;
-            this.btnExcise.Click += new EventHandler(this.button1_Click);
+            this.btnExcise.Click += new EventHandler(this.btnExcise_Click);
             this.pnLeft.BackColor = Color.White;
             this.pnLeft.Dock = DockStyle.Left;
             this.pnLeft.Location = new Point(0, 0);
             this.pnLeft.Name = "pnLeft";
-            this.pnLeft.Size = new Size(0x12, 0x30);
+            this.pnLeft.Size = new Size(18, 48);
             this.pnLeft.TabIndex = 11;
             this.panel1.BackColor = Color.White;
             this.panel1.Dock = DockStyle.Left;
-            this.panel1.Location = new Point(0, 0x30);
+            this.panel1.Location = new Point(0, 48);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0x12, 0);
-            this.panel1.TabIndex = 0x12;
+            this.panel1.Size = new Size(18, 0);
+            this.panel1.TabIndex = 18;
             this.pnSub.AutoSize = true;
             this.pnSub.Dock = DockStyle.Fill;
-            this.pnSub.Location = new Point(0x12, 0x30);
+            this.pnSub.Location = new Point(18, 48);
             this.pnSub.Name = "pnSub";
-            this.pnSub.Size = new Size(0x2c3, 0);
-            this.pnSub.TabIndex = 0x13;
+            this.pnSub.Size = new Size(707, 0);
+            this.pnSub.TabIndex = 19;
             this.lbTitle.BackColor = Color.Transparent;
             this.lbTitle.Dock = DockStyle.Fill;
-            this.lbTitle.Font = new System.Drawing.Font("微软雅黑", 10.5f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
-            this.lbTitle.Location = new Point(0x2c, 0);
+            this.lbTitle.Font = new System.Drawing.Font("微软雅黑", 10.5f, FontStyle.Bold, GraphicsUnit.Point, 134);
+            this.lbTitle.Location = new Point(44, 0);
             this.lbTitle.Name = "lbTitle";
-            this.lbTitle.Size = new Size(369, 0x30);
-            this.lbTitle.TabIndex = 0x13;
+            this.lbTitle.Size = new Size(369, 48);
+            this.lbTitle.TabIndex = 19;
             this.lbTitle.TextAlign = ContentAlignment.MiddleLeft;
             this.pbBtnExpand.BackColor = Color.Transparent;
             this.pbBtnExpand.BackgroundImage = Resources.BitmapImage17;
@@ -312,16 +311,16 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.pbBtnExpand.Dock = DockStyle.Left;
             this.pbBtnExpand.Location = new Point(0, 0);
             this.pbBtnExpand.Name = "pbBtnExpand";
-            this.pbBtnExpand.Size = new Size(0x17, 0x30);
+            this.pbBtnExpand.Size = new Size(23, 48);
             this.pbBtnExpand.TabIndex = 14;
             this.pbBtnExpand.TabStop = false;
             this.pbBtnExpand.Click += new EventHandler(this.pbBtnExpand_Click);
             this.pnBtnExpand.BackColor = Color.Transparent;
             this.pnBtnExpand.Controls.Add(this.pbBtnExpand);
             this.pnBtnExpand.Dock = DockStyle.Left;
-            this.pnBtnExpand.Location = new Point(0x12, 0);
+            this.pnBtnExpand.Location = new Point(18, 0);
             this.pnBtnExpand.Name = "pnBtnExpand";
-            this.pnBtnExpand.Size = new Size(0x1a, 0x30);
+            this.pnBtnExpand.Size = new Size(26, 48);
             this.pnBtnExpand.TabIndex = 12;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
@@ -330,7 +329,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
             base.Controls.Add(this.panel1);
             base.Controls.Add(this.pnHeader);
             base.Name = "TreeViewItem";
-            base.Size = new Size(0x2d5, 0x30);
+            base.Size = new Size(725, 48);
             base.Paint += new PaintEventHandler(this.TreeViewItem_Paint);
             this.pnHeader.ResumeLayout(false);
             this.pnTitle.ResumeLayout(false);
