@@ -178,19 +178,19 @@ namespace Wellazo.Exams.Dratetra
             _questionEnumerable = quesitons.ToList();
             // Excise mode starts with the first ten questions, because Count is still 0 here.
             // Every other mode gets the whole set.
-            var x = (mode == ExamMode.Excise ? _questionEnumerable.Skip(Count).Take(10).ToList() : _questionEnumerable.ToList());
+            var firstBatch = (mode == ExamMode.Excise ? _questionEnumerable.Skip(Count).Take(10).ToList() : _questionEnumerable.ToList());
             // Excise and Collected start with answers, marks and done flags cleared. Virtual keeps
             // what the questions already hold.
             if (mode == ExamMode.Excise || mode == ExamMode.Collected)
             {
-                for (int i = 0; i < x.Count; i++)
+                for (int i = 0; i < firstBatch.Count; i++)
                 {
-                    x[i].QuestionNo = i + 1;
-                    x[i].IsMarked = x[i].IsDone = false;
-                    x[i].StudentAnswer = null;
+                    firstBatch[i].QuestionNo = i + 1;
+                    firstBatch[i].IsMarked = firstBatch[i].IsDone = false;
+                    firstBatch[i].StudentAnswer = null;
                 }
             }
-            Questions = x;
+            Questions = firstBatch;
             this.SuspendLayout();
             LoadPage(0);
             // Count is the number of questions shown so far and sets where the next batch starts.
@@ -220,7 +220,7 @@ namespace Wellazo.Exams.Dratetra
             }
         }
 
-        private void lblClose_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -337,7 +337,7 @@ namespace Wellazo.Exams.Dratetra
         /// Runs on a radio button's Click, not on CheckedChanged, so setting Checked from code in
         /// LoadPage never grades an answer. Each pick is graded at once and saved.
         /// </summary>
-        private void option_CheckedChanged(object sender, EventArgs e)
+        private void option_Click(object sender, EventArgs e)
         {
             //单选题选中后立即答题计算
             var op = sender as RadioButton;
@@ -527,7 +527,7 @@ namespace Wellazo.Exams.Dratetra
             LoadPage(++Current);
         }
 
-        private void lblShowQuestionRegion_Click(object sender, EventArgs e)
+        private void btnShowQuestionRegion_Click(object sender, EventArgs e)
         {
             var button = sender as Button;
             // Switches the drawer width between 210 and 25, since 235 - 210 = 25. The list is
@@ -535,7 +535,7 @@ namespace Wellazo.Exams.Dratetra
             pnlDrawer.Width = 235 - pnlDrawer.Width;
             flowDrawer.Visible = pnlDrawer.Width > 100;
             button.Image.Dispose();
-            button.Image = flowDrawer.Visible ? Image.FromFile(Strings.Shibie) : Image.FromFile(Strings.Arrow);
+            button.Image = flowDrawer.Visible ? Image.FromFile(Strings.DrawerOpen) : Image.FromFile(Strings.Arrow);
         }
 
         private void ucQuestionNoTitle_ClickHandler(object sender, EventArgs e)
@@ -817,7 +817,7 @@ namespace Wellazo.Exams.Dratetra
             btnClose.Size = new Size(59, 59);
             btnClose.TabIndex = 9;
             btnClose.UseVisualStyleBackColor = true;
-            btnClose.Click += lblClose_Click;
+            btnClose.Click += btnClose_Click;
             // 
             // pnlToolbar
             // 
@@ -1017,7 +1017,7 @@ namespace Wellazo.Exams.Dratetra
             btnShowQuestionRegion.Size = new Size(25, 23);
             btnShowQuestionRegion.TabIndex = 0;
             btnShowQuestionRegion.UseVisualStyleBackColor = true;
-            btnShowQuestionRegion.Click += lblShowQuestionRegion_Click;
+            btnShowQuestionRegion.Click += btnShowQuestionRegion_Click;
             // 
             // pnlContent
             // 
@@ -1120,7 +1120,7 @@ namespace Wellazo.Exams.Dratetra
             rdoD.TabStop = true;
             rdoD.TextAlign = ContentAlignment.MiddleRight;
             rdoD.UseVisualStyleBackColor = true;
-            rdoD.Click += option_CheckedChanged;
+            rdoD.Click += option_Click;
             // 
             // pnlOption3
             // 
@@ -1181,7 +1181,7 @@ namespace Wellazo.Exams.Dratetra
             rdoC.TabStop = true;
             rdoC.TextAlign = ContentAlignment.MiddleRight;
             rdoC.UseVisualStyleBackColor = true;
-            rdoC.Click += option_CheckedChanged;
+            rdoC.Click += option_Click;
             // 
             // pnlOption2
             // 
@@ -1242,7 +1242,7 @@ namespace Wellazo.Exams.Dratetra
             rdoB.TabStop = true;
             rdoB.TextAlign = ContentAlignment.MiddleRight;
             rdoB.UseVisualStyleBackColor = true;
-            rdoB.Click += option_CheckedChanged;
+            rdoB.Click += option_Click;
             // 
             // pnlOption1
             // 
@@ -1303,7 +1303,7 @@ namespace Wellazo.Exams.Dratetra
             rdoA.TabStop = true;
             rdoA.TextAlign = ContentAlignment.MiddleRight;
             rdoA.UseVisualStyleBackColor = true;
-            rdoA.Click += option_CheckedChanged;
+            rdoA.Click += option_Click;
             // 
             // pnlTitle
             // 

@@ -45,7 +45,7 @@ namespace Wellazo.Exams.Dratetra.Properties
         public static readonly string PrevDisabled = Image("prev-disabled.png");
         public static readonly string Next = Image("next.png");
         public static readonly string NextCompleteDisabled = Image("next-complete-disabled.png");
-        public static readonly string Shibie = Image("drawer-open.png");
+        public static readonly string DrawerOpen = Image("drawer-open.png");
         public static readonly string Arrow = Image("drawer-closed.png");
 
         private static string Image(string name)
