@@ -783,7 +783,7 @@ namespace Wellazo.Exams.Dratetra
             // pnlHeader
             // 
             pnlHeader.BackColor = Color.Transparent;
-            pnlHeader.BackgroundImage = Resources.BitmapImage02;
+            pnlHeader.BackgroundImage = Resources.HeaderBackground;
             pnlHeader.Controls.Add(pnlHeaderRight);
             pnlHeader.Controls.Add(pnlHeaderLeft);
             pnlHeader.Dock = DockStyle.Top;
@@ -877,7 +877,7 @@ namespace Wellazo.Exams.Dratetra
             // 
             // pnlHeaderLeft
             // 
-            pnlHeaderLeft.BackgroundImage = Resources.BitmapImage03;
+            pnlHeaderLeft.BackgroundImage = Resources.HeaderLeftBackground;
             pnlHeaderLeft.Controls.Add(lblTakeexamno);
             pnlHeaderLeft.Controls.Add(lblStudent);
             pnlHeaderLeft.Controls.Add(lblTakeexamnoCaption);
@@ -1474,7 +1474,7 @@ namespace Wellazo.Exams.Dratetra
             btnNext.Anchor = AnchorStyles.Left;
             btnNext.FlatAppearance.BorderSize = 0;
             btnNext.FlatStyle = FlatStyle.Flat;
-            btnNext.Image = Resources.BitmapImage12;
+            btnNext.Image = Resources.NextImage;
             btnNext.Location = new Point(92, 15);
             btnNext.Margin = new Padding(0);
             btnNext.Name = "btnNext";
@@ -1489,7 +1489,7 @@ namespace Wellazo.Exams.Dratetra
             btnPrevious.BackColor = Color.Transparent;
             btnPrevious.FlatAppearance.BorderSize = 0;
             btnPrevious.FlatStyle = FlatStyle.Flat;
-            btnPrevious.Image = Resources.BitmapImage13;
+            btnPrevious.Image = Resources.PreviousImage;
             btnPrevious.Location = new Point(3, 15);
             btnPrevious.Margin = new Padding(0);
             btnPrevious.Name = "btnPrevious";

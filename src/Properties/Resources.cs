@@ -10,34 +10,34 @@ namespace Wellazo.Exams.Dratetra.Properties
     {
         private static readonly ResourceManager resourceManager = new ResourceManager(typeof(Resources).FullName, typeof(Resources).Assembly);
 
-        internal static Bitmap BitmapImage02
+        internal static Bitmap HeaderBackground
         {
-            get { return (Bitmap)resourceManager.GetObject("BitmapImage02"); }
+            get { return (Bitmap)resourceManager.GetObject("HeaderBackground"); }
         }
 
-        internal static Bitmap BitmapImage03
+        internal static Bitmap HeaderLeftBackground
         {
-            get { return (Bitmap)resourceManager.GetObject("BitmapImage03"); }
+            get { return (Bitmap)resourceManager.GetObject("HeaderLeftBackground"); }
         }
 
-        internal static Bitmap BitmapImage12
+        internal static Bitmap NextImage
         {
-            get { return (Bitmap)resourceManager.GetObject("BitmapImage12"); }
+            get { return (Bitmap)resourceManager.GetObject("NextImage"); }
         }
 
-        internal static Bitmap BitmapImage13
+        internal static Bitmap PreviousImage
         {
-            get { return (Bitmap)resourceManager.GetObject("BitmapImage13"); }
+            get { return (Bitmap)resourceManager.GetObject("PreviousImage"); }
         }
 
-        internal static Bitmap BitmapImage16
+        internal static Bitmap ExpandedIcon
         {
-            get { return (Bitmap)resourceManager.GetObject("BitmapImage16"); }
+            get { return (Bitmap)resourceManager.GetObject("ExpandedIcon"); }
         }
 
-        internal static Bitmap BitmapImage17
+        internal static Bitmap CollapsedIcon
         {
-            get { return (Bitmap)resourceManager.GetObject("BitmapImage17"); }
+            get { return (Bitmap)resourceManager.GetObject("CollapsedIcon"); }
         }
     }
 }

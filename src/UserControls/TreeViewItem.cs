@@ -158,7 +158,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
             {
                 this.collapse = value;
                 // The icon and the visibility of the sub-point panel always follow the flag.
-                this.pbBtnExpand.BackgroundImage = this.Collapse ? Resources.BitmapImage17 : Resources.BitmapImage16;
+                this.pbBtnExpand.BackgroundImage = this.Collapse ? Resources.CollapsedIcon : Resources.ExpandedIcon;
                 this.pnSub.Visible = !this.Collapse;
             }
         }
@@ -306,7 +306,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.lbTitle.TabIndex = 19;
             this.lbTitle.TextAlign = ContentAlignment.MiddleLeft;
             this.pbBtnExpand.BackColor = Color.Transparent;
-            this.pbBtnExpand.BackgroundImage = Resources.BitmapImage17;
+            this.pbBtnExpand.BackgroundImage = Resources.CollapsedIcon;
             this.pbBtnExpand.BackgroundImageLayout = ImageLayout.Center;
             this.pbBtnExpand.Dock = DockStyle.Left;
             this.pbBtnExpand.Location = new Point(0, 0);
