@@ -88,15 +88,15 @@ namespace Wellazo.Exams.Dratetra
             }
             else
             {
-                durationLabel.Text = string.Format("无");
+                durationLabel.Text = "无";
                 averageLabel.Text = "无";
             }
 
             // Topics are collected subject by subject in subject Order, then by SourceCode, and
             // this sets the chart and grid order. Subjects without a Root are skipped.
-            var root = AppHost.ExamLauncher.DbContext.Subjects.OrderBy(J => J.Order).Select(k => k);
-            var Temp = new List<Knowledge>();
-            foreach (var item in root)
+            var subjects = AppHost.ExamLauncher.DbContext.Subjects.OrderBy(J => J.Order);
+            var topics = new List<Knowledge>();
+            foreach (var item in subjects)
             {
                 if (item.Root != null)
                 {
@@ -105,7 +105,7 @@ namespace Wellazo.Exams.Dratetra
                     List<Knowledge> knowledgeList = KnowledgeIQ.OrderBy(J => J.SourceCode).ToList();
                     foreach (var item2 in knowledgeList)
                     {
-                        Temp.Add(item2);
+                        topics.Add(item2);
                     }
                 }
             }
@@ -113,7 +113,7 @@ namespace Wellazo.Exams.Dratetra
             // divide by zero; accuracy falls back to 0 when nothing is practised. For example, 40
             // questions, 10 practised and 2 wrong give 80.00, 20.00 and 25.00.
             List<KnowledgeRow<string, int, int, int, string, string, string>> rows =
-                Temp.Where(J => J.TotalCount > 0).Select(J => new KnowledgeRow<string, int, int, int, string, string, string>(
+                topics.Where(J => J.TotalCount > 0).Select(J => new KnowledgeRow<string, int, int, int, string, string, string>(
                         J.Name,
                         J.TotalCount,
                         J.TotalExcisedCount,
@@ -128,8 +128,7 @@ namespace Wellazo.Exams.Dratetra
                 // rename must change both.
                 knowledgeChart.Series[0].XValueMember = "FirstValue";
                 knowledgeChart.Series[0].YValueMembers = "SecordValue";
-                // Index 1 is totalColumn, from the AddRange order.
-                knowledgeGrid.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                totalColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 knowledgeGrid.DataSource = rows;
             }
         }
