@@ -4,7 +4,6 @@ using Wellazo.Exams.Dratetra.UserControls;
 using Wellazo.Windows.Forms;
 using System;
 using System.Collections.Generic;
-using System.Data.Entity;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -120,38 +119,37 @@ namespace Wellazo.Exams.Dratetra
         {
             // Ids of the knowledge points reached by a depth-first walk from Node; a question
             // under any of them qualifies.
-            var ls = new Tree<TreeNode<Knowledge>>(Node).DepthFirstTraversal().Select(o => o.Value.Id).ToList();
-            DbSet<Question> a = ExamLauncher.DbContext.Questions;
+            var knowledgeIds = new Tree<TreeNode<Knowledge>>(Node).DepthFirstTraversal().Select(o => o.Value.Id).ToList();
             // Operation-type questions are left out and the rest run in SourceNo order. The query
             // stays deferred until ChoiceFrm reads it.
-            IQueryable<Question> b = from c in a
-                                     where ls.Contains(c.Knowledge.Id) && c.QuestionType.IsOperationType == false
-                                     orderby c.SourceNo
-                                     select c;
+            IQueryable<Question> questions = from c in ExamLauncher.DbContext.Questions
+                                             where knowledgeIds.Contains(c.Knowledge.Id) && c.QuestionType.IsOperationType == false
+                                             orderby c.SourceNo
+                                             select c;
             // Done keeps questions drawn at least once, Error keeps those answered wrong at least
             // once, and any other mode keeps questions never drawn.
             if (Mode == ChoiceQuestionMode.Done)
             {
-                b = from c in b
-                    where c.ExtractionTimes > 0
-                    select c;
+                questions = from c in questions
+                            where c.ExtractionTimes > 0
+                            select c;
             }
             else
             {
                 if (Mode == ChoiceQuestionMode.Error)
                 {
-                    b = from c in b
-                        where c.ErrorTimes > 0
-                        select c;
+                    questions = from c in questions
+                                where c.ErrorTimes > 0
+                                select c;
                 }
                 else
                 {
-                    b = from c in b
-                        where c.ExtractionTimes == 0
-                        select c;
+                    questions = from c in questions
+                                where c.ExtractionTimes == 0
+                                select c;
                 }
             }
-            var cf = new ChoiceFrm(b, ExamMode.Excise, null);
+            var cf = new ChoiceFrm(questions, ExamMode.Excise, null);
             // The dialog stays hidden while ShowDialog blocks, so the counts below are re-read
             // only after the session closes.
             this.Hide();
