@@ -716,18 +716,18 @@ namespace Wellazo.Exams.Dratetra
             this.label7.Text = "计算机评卷";
             this.label7.TextAlign = ContentAlignment.MiddleCenter;
 
-            base.AutoScaleDimensions = new SizeF(6f, 12f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 12f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(1002, 576);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.panel1);
-            base.FormBorderStyle = FormBorderStyle.None;
-            base.Name = "FrmGrade";
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Name = "FrmGrade";
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "答题结果";
-            base.WindowState = FormWindowState.Maximized;
-            base.FormClosing += new FormClosingEventHandler(this.FrmGradeClosing);
+            this.WindowState = FormWindowState.Maximized;
+            this.FormClosing += new FormClosingEventHandler(this.FrmGradeClosing);
 
             this.panel1.ResumeLayout(false);
             this.panelButton.ResumeLayout(false);
@@ -747,7 +747,7 @@ namespace Wellazo.Exams.Dratetra
             this.splitContainer3.Panel2.ResumeLayout(false);
             ((ISupportInitialize)this.splitContainer3).EndInit();
             this.splitContainer3.ResumeLayout(false);
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         /// <summary>

@@ -171,22 +171,22 @@ namespace Wellazo.Exams.Dratetra.UserControls
             };
             // ShowDialog blocks until the practice window closes, so the counts below are
             // refreshed before the hidden form is shown again.
-            base.ParentForm.Hide();
+            this.ParentForm.Hide();
             mfrm.ShowDialog();
             mfrm.Dispose();
             this.UpdateQuestionCount();
             this.UpdateSubItemQustionCount(this);
-            base.ParentForm.Show();
+            this.ParentForm.Show();
         }
 
         private void ControlEnter(object sender, EventArgs e)
         {
-            base.BackColor = Color.FromArgb(248, 248, 248);
+            this.BackColor = Color.FromArgb(248, 248, 248);
         }
 
         private void ControlLeave(object sender, EventArgs e)
         {
-            base.BackColor = Color.White;
+            this.BackColor = Color.White;
         }
 
         private void lbTitle_Click(object sender, EventArgs e)
@@ -238,7 +238,7 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.pnCmd.SuspendLayout();
             ((ISupportInitialize) this.pbBtnExpand).BeginInit();
             this.pnBtnExpand.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.pnHeader.Controls.Add(this.lbTitle);
             this.pnHeader.Controls.Add(this.pnTitle);
             this.pnHeader.Controls.Add(this.pnCmd);
@@ -322,23 +322,23 @@ namespace Wellazo.Exams.Dratetra.UserControls
             this.pnBtnExpand.Name = "pnBtnExpand";
             this.pnBtnExpand.Size = new Size(26, 48);
             this.pnBtnExpand.TabIndex = 12;
-            base.AutoScaleDimensions = new SizeF(6f, 12f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 12f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoSize = true;
-            base.Controls.Add(this.pnSub);
-            base.Controls.Add(this.panel1);
-            base.Controls.Add(this.pnHeader);
-            base.Name = "TreeViewItem";
-            base.Size = new Size(725, 48);
-            base.Paint += new PaintEventHandler(this.TreeViewItem_Paint);
+            this.Controls.Add(this.pnSub);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.pnHeader);
+            this.Name = "TreeViewItem";
+            this.Size = new Size(725, 48);
+            this.Paint += new PaintEventHandler(this.TreeViewItem_Paint);
             this.pnHeader.ResumeLayout(false);
             this.pnTitle.ResumeLayout(false);
             this.pnTitle.PerformLayout();
             this.pnCmd.ResumeLayout(false);
             ((ISupportInitialize) this.pbBtnExpand).EndInit();
             this.pnBtnExpand.ResumeLayout(false);
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
