@@ -174,15 +174,15 @@ namespace Wellazo.Exams.Dratetra
                         // Choice answers are stored as integer strings; int.Parse throws on
                         // anything else.
                         row.Cells[4].Value = QuestionHelper.IntAnswerToChar(int.Parse(q.Answer));
+                        // The grid shows choice scores right away, answered or not; the grading
+                        // thread sets GradeScore for them but never updates their cells.
+                        row.Cells[2].Value = (q.Answer == q.StudentAnswer) ? q.Score : 0;
 
                         // Unanswered questions get no fifth cell.
                         if (q.StudentAnswer != null)
                         {
                             row.Cells.Add(new DataGridViewTextBoxCell());
                             row.Cells[5].Value = QuestionHelper.IntAnswerToChar(int.Parse(q.StudentAnswer));
-                            // The grid shows choice scores right away; the grading thread sets
-                            // GradeScore for them but never updates their cells.
-                            row.Cells[2].Value = (q.Answer == q.StudentAnswer) ? q.Score : 0;
                         }
                     }
                     dataGridView1.Rows.Add(row);

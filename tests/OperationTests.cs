@@ -96,15 +96,19 @@ namespace Tests
                 unknown.QuestionType = new QuestionType { Name = "打字题", IsOperationType = true, ScoreType = "Typing", WrapperType = "Text" };
                 var zero = bank.OperationQuestion(2);
                 zero.Score = 0;
+                // An unanswered choice question whose full score is left from an earlier grading.
+                var unanswered = bank.ChoiceQuestion(bank.History, 1, 3);
+                unanswered.GradeScore = 4;
                 bank.Context.SaveChanges();
                 Directory.CreateDirectory(Folder);
                 File.WriteAllText(Path.Combine(Folder, "data.txt"), "numbers total");
                 Ui.Run(() =>
                 {
-                    var grade = new FrmGrade(new Wellazo.Collections.GroupDictionary<QuestionType, Question> { { unknown.QuestionType, unknown }, { bank.Operation, zero } }, null, 100, ExamMode.Excise);
+                    var grade = new FrmGrade(new Wellazo.Collections.GroupDictionary<QuestionType, Question> { { unknown.QuestionType, unknown }, { bank.Operation, zero }, { bank.Choice, unanswered } }, null, 100, ExamMode.Excise);
                     grade.Show();
                     Ui.WaitFor(() => !Ui.Field<Label>(grade, "label7").Visible);
                     Assert.Equal(40, grade.StudentScore);
+                    Assert.Equal(0, Ui.Field<DataGridView>(grade, "dataGridView1").Rows[2].Cells[2].Value);
                 });
                 bank.Context.Entry(zero).Reload();
                 Assert.Equal(new[] { 40, 0, 1 }, new[] { zero.GradeScore, zero.ErrorTimes, zero.ExtractionTimes });
