@@ -530,9 +530,9 @@ namespace Wellazo.Exams.Dratetra
         private void btnShowQuestionRegion_Click(object sender, EventArgs e)
         {
             var button = sender as Button;
-            // Switches the drawer width between 210 and 25, since 235 - 210 = 25. The list is
+            // Switches the drawer width between 210 and 25, whatever the form's scaling. The list is
             // visible only when the drawer is wide.
-            pnlDrawer.Width = 235 - pnlDrawer.Width;
+            pnlDrawer.Width = flowDrawer.Visible ? 25 : 210;
             flowDrawer.Visible = pnlDrawer.Width > 100;
             button.Image.Dispose();
             button.Image = flowDrawer.Visible ? Image.FromFile(Strings.DrawerOpen) : Image.FromFile(Strings.Arrow);

@@ -41,6 +41,12 @@ namespace Tests
                         choice.TimeSpan = new System.TimeSpan(0, 1, 4);
                         Ui.Call(choice, "timer1_Tick", null, System.EventArgs.Empty);
                         time = Ui.Field<Label>(choice, "lblTime").Text;
+                        var drawer = Ui.Field<Button>(choice, "btnShowQuestionRegion");
+                        drawer.PerformClick();
+                        // Closed, the drawer keeps its button.
+                        Assert.Equal(25, Ui.Field<Panel>(choice, "pnlDrawer").Width);
+                        drawer.PerformClick();
+                        Assert.True(Ui.Field<FlowLayoutPanel>(choice, "flowDrawer").Visible);
                         Ui.Pick(choice, 1);
                         Assert.Equal(1, choice.Current);
                         Ui.Pick(choice, 8);
